@@ -4,7 +4,6 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 
-using zenraTra.Log;
 
 using DirectDraw = Microsoft.DirectX.DirectDraw;
 using DirectSound = Microsoft.DirectX.DirectSound;

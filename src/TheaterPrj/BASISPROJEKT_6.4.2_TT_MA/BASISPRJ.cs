@@ -159,6 +159,21 @@ namespace zenraTra
             return;
         }
 
+        public virtual void BSSensor_Exit()
+        {
+            if (BSSensor != null)
+            {
+                BSSensor.ReadingChanged -= BSSensor_Handler;
+                BSSensor.Shaken -= BSSensor_Shaken_Handler;
+                BSSensor = null;
+            }
+            if (EOrtSensor != null)
+            {
+                EOrtSensor.OrientationChanged -= EOrtSensor_Handler;
+                EOrtSensor = null;
+            }
+        }
+
         public virtual bool Lichtsensor_Init()
         {
             try
@@ -195,6 +210,14 @@ namespace zenraTra
                 BGlobals.BPrj.Ausnahmeprotokollierung(ex, true);
             }
             return;
+        }
+        public virtual void Lichtsensor_Exit()
+        {
+            if (Lichtsensor != null)
+            {
+                Lichtsensor.ReadingChanged -= Lichtsensor_Handler;
+                Lichtsensor = null;
+            }
         }
         // ---Windows8.1---
 
@@ -831,6 +854,7 @@ namespace zenraTra
                 Titeltext();
 
                 // Protokolldatei der anderen Programminstanzen mitbenutzen
+                if (MdiParent != null)
                 foreach (BASISPROJEKT BPrj in MdiParent.MdiChildren)
                 {
                     if (BPrj.BGlobals.SWriter != null)
@@ -1064,7 +1088,7 @@ namespace zenraTra
                         BasisTimer.Tick -= new EventHandler(Basis_Zeitgeber);
                         BasisTimer.Dispose();
                     }
-                    if (MdiParent.MdiChildren.Length <= 1) 
+                    if (MdiParent == null || MdiParent.MdiChildren.Length <= 1) 
                         if (BGlobals.SWriter != null)
                         {
                             BGlobals.SWriter.Close();

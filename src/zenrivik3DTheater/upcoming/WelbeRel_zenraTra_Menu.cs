@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using misaTraDlg;
-using misaTraBase;
-using misaTraProgramm;
 
 namespace zenraTra {
   [System.CLSCompliant(true)]
