@@ -5,6 +5,9 @@ namespace BLE
 [System.CLSCompliant(true)]
 public class BLE_MENUE_TEXTE
 {
+public enum BLEM { Raumgrafik_MenueItem = 1 }
+public enum RG { Muster1 = 0, Muster2 = 1, Farben = 2, durchsichtig = 3, keine = 4 }
+public enum T { Text = 0, Tip = 1 }
 public static string[,,] KontextMenueTexte = new string[6,5,2];
 public static string[,,] BLEMenueTexte = new string[6,6,2];
 public static string[,,] SpielstufeMenueTexte = new string[6,6,2];

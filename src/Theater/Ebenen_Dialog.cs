@@ -1473,7 +1473,7 @@ namespace BLE
 				BLOCKER_EBENEN ble = null;
 				if (ea.CloseReason == System.Windows.Forms.CloseReason.FormOwnerClosing)
 				{
-					foreach (Form f in Owner.MdiParent.MdiChildren)
+					foreach (Form f in Owner.MdiParent?.MdiChildren ?? new[] { Owner })
 					{
 						ble = f as BLOCKER_EBENEN;
 						if (ble != null)
@@ -1505,7 +1505,7 @@ namespace BLE
 					TheaterPrj.ALMEZO_THEATER tht = Owner.MdiParent as TheaterPrj.ALMEZO_THEATER;
 					if (tht != null)
 						tht.TheaterGlobals.BLEbenen_Dialog = null;
-					foreach (Form f in Owner.MdiParent.MdiChildren)
+					foreach (Form f in Owner.MdiParent?.MdiChildren ?? new[] { Owner })
 					{
 						ble = f as BLOCKER_EBENEN;
 						if (ble != null)
@@ -1546,7 +1546,7 @@ namespace BLE
 		{
 			try
 			{
-				foreach (Form f in Owner.MdiParent.MdiChildren)
+				foreach (Form f in Owner.MdiParent?.MdiChildren ?? new[] { Owner })
 				{
 					BLOCKER_EBENEN ble = f as BLOCKER_EBENEN;
 					if (ble != null)
@@ -1567,7 +1567,7 @@ namespace BLE
 			try
 			{
 				BGlobals.BPrj.ThreadSynchroStart();
-				foreach (Form f in Owner.MdiParent.MdiChildren)
+				foreach (Form f in Owner.MdiParent?.MdiChildren ?? new[] { Owner })
 				{
 					BLOCKER_EBENEN ble = f as BLOCKER_EBENEN;
 					if (ble != null && ble.BLEGlobals.BLEDialog_Init)

@@ -24,5 +24,7 @@ namespace TheaterPrj
     public class THEATER_GLOBALS
     {
         public String Konfig_Dateiname = "";
+        public BLE.BLOCKER_DIALOG BLEbenen_Dialog;          // Einstellungsdialog der Blocker Show (einer für alle BLE-Fenster)
+        public int Cursor_Zustand;                          // Zählerstand der Cursoranzeige (Cursor.Show/Hide) der Programme
     }
 }

@@ -4,6 +4,15 @@ namespace BLE
     [CLSCompliant(true)]        // CLSCompliantAttribute
     public class BLE_DIALOG_TEXTE
     {
+        public enum ED { Text = 0, Programm, Basis, Basis2, Grafik, Grafik2, Klang, Hilfe = 7 }
+        public enum BBT { OK = 0, Abbrechen, Hilfe }
+        public enum T { Text = 0, Tip = 1, Hilfe = 2, Text2 = 2 }
+        public enum DT { Pause_Button = 0, Aufrufe_GruppBox, Info_Button, Ausgabemodus_GruppBox, AM_Bitmap_Radio, AM_Bildschirm_Radio, AM_DruckerBM_Radio, int_Arith_CheckBox, AM_synchron_Radio, Mitspieler_Button = 9 }
+        public enum BST { BewegungsArt_GroupBox = 0, impulsiv_CheckBox, Schwerkraft_CheckBox, dyn_CheckBox, linear_RadioButton, exp_RadioButton, Bewegung_variabel_CheckBox, leicht = 7, mittel, schwer, sehrschwer, teuflisch, lernen = 12, Punktzuwachs_GruppBox = 13 }
+        public enum B2ST { Schwerkraft_GruppBox = 0, Schwerkraft_variabel_CheckBox, Blockergroesse_GruppBox, Blockergroesse_variabel_CheckBox, BSSensor_CheckBox, Steingroesse_GruppBox, Steingroesse_variabel_CheckBox, Blocker_Hoehe_GruppBox, Blocker_Hoehe_variabel_CheckBox = 8 }
+        public enum GT { Objekte_GruppBox = 1, Fussball_CheckBox, Kugel_CheckBox, Handball_CheckBox = 4 }
+        public enum G2T { Ballanzahl_GroupBox = 0, Ballgroesse_GroupBox, BG_variabel_CheckBox, Rotation_GroupBox = 4, Umdrehungen_GroupBox, Rotat_Zufall_CheckBox, Achsen_GroupBox, X_Achse_CheckBox, Y_Achse_CheckBox, Z_Achse_CheckBox = 10 }
+        public enum KT { Klangthema_GruppBox = 0, Klang_Radio = 1, Zuhoererposition_GroupBox = 10, Raummitte_RadioButton, Blocker_RadioButton, Fahrstuhl_RadioButton, Erster_Ball_RadioButton, Klang3D_CheckBox = 15 }
         public string[,] Dialogtexte = new string[6, 8];
         public string[,,] Buttontexte = new string[6, 3, 2];
         public string[,,] Programm_Texte = new string[6, 12, 3];

@@ -686,7 +686,7 @@ namespace BLE
 
             if (Kugel.Block) BLEGlobals.DSound.Sound_Play(2, false, false, false, LTrPos, LTrPos);          // Blockerton
             if (Kugel.Wand != 0) BLEGlobals.DSound.Sound_Play(4, false, false, false, LTrPos, LTrPos);    // Wandton
-            if (Kugel.Kugel) BLEGlobals.DSound.Sound_Play(1, false, false, false, LTrPos, LTrPos);        // Kugelton
+            if (Kugel.Kugel) BLEGlobals.DSound.Sound_Play(6, false, false, false, LTrPos, LTrPos);        // Kugelton
             if ((Kugel.Konstruktor & 2) != 0)          // UKS-Startton   Ausgabe, sowie Uks-Merker löschen
             {
                 BLEGlobals.DSound.Sound_Play(1, false, false, true, LTrPos, LTrPos);
@@ -698,7 +698,7 @@ namespace BLE
             else if (Kugel.Stein < 0)
             {
                 int Klang;
-                if (Kugel.Stein < -6) { Klang = BGlobals.rand.Next(10) + 11; BLEGlobals.DSound.Sound_Play(Klang, false, false, true, LTrPos, LTrPos); }
+                if (Kugel.Stein < -6) { Klang = BGlobals.rand.Next(16) + 13; BLEGlobals.DSound.Sound_Play(Klang, false, false, true, LTrPos, LTrPos); }
                 else if (Kugel.Stein < -5) { Klang = BGlobals.rand.Next(4) + 13; BLEGlobals.DSound.Sound_Play(Klang, false, false, true, LTrPos, LTrPos); }
                 else if (Kugel.Stein < -4) { Klang = BGlobals.rand.Next(4) + 17; BLEGlobals.DSound.Sound_Play(Klang, false, false, true, LTrPos, LTrPos); }
                 else if (Kugel.Stein < -2) { Klang = BGlobals.rand.Next(4) + 21; BLEGlobals.DSound.Sound_Play(Klang, false, false, true, LTrPos, LTrPos); }
@@ -742,7 +742,7 @@ namespace BLE
             else if (Kugel.Stein < 0)
             {
                 int Klang;
-                if (Kugel.Stein < -6) { Klang = BGlobals.rand.Next(10) + 11; BLEGlobals.DSound.Sound_Play(Klang, false, false, false, DS_KugelPos, DS_KugelPosVersatz); }
+                if (Kugel.Stein < -6) { Klang = BGlobals.rand.Next(16) + 13; BLEGlobals.DSound.Sound_Play(Klang, false, false, false, DS_KugelPos, DS_KugelPosVersatz); }
                 else if (Kugel.Stein < -5) { Klang = BGlobals.rand.Next(4) + 13; BLEGlobals.DSound.Sound_Play(Klang, false, false, false, DS_KugelPos, DS_KugelPosVersatz); }
                 else if (Kugel.Stein < -4) { Klang = BGlobals.rand.Next(4) + 17; BLEGlobals.DSound.Sound_Play(Klang, false, false, false, DS_KugelPos, DS_KugelPosVersatz); }
                 else if (Kugel.Stein < -2) { Klang = BGlobals.rand.Next(4) + 21; BLEGlobals.DSound.Sound_Play(Klang, false, false, false, DS_KugelPos, DS_KugelPosVersatz); }

@@ -698,8 +698,8 @@ namespace BLE {
 
       protected override void OnLoad(EventArgs e) {
         StartPosition = FormStartPosition.Manual;
-        Location      = new Point(Owner.MdiParent.Location.X + (Owner.Size.Width / 2) - (Size.Width / 2),
-                                  Owner.MdiParent.Location.Y + Owner.MdiParent.Height - Owner.MdiParent.ClientSize.Height + (Owner.Size.Height / 2) - (Size.Height / 2));
+        Location      = new Point((Owner.MdiParent ?? Owner).Location.X + (Owner.Size.Width / 2) - (Size.Width / 2),
+                                  (Owner.MdiParent ?? Owner).Location.Y + (Owner.MdiParent ?? Owner).Height - (Owner.MdiParent ?? Owner).ClientSize.Height + (Owner.Size.Height / 2) - (Size.Height / 2));
 
         this.Text = BLEProcs.BPrj.Text;
         // Dialogelemente plazieren
@@ -884,8 +884,8 @@ namespace BLE {
 
       protected override void OnLoad(EventArgs e) {
         StartPosition = FormStartPosition.Manual;
-        Location = new Point(Owner.MdiParent.Location.X + (Owner.Size.Width / 2) - (Size.Width / 2),
-                             Owner.MdiParent.Location.Y + Owner.MdiParent.Height - Owner.MdiParent.ClientSize.Height + (Owner.Size.Height / 2) - (Size.Height / 2));
+        Location = new Point((Owner.MdiParent ?? Owner).Location.X + (Owner.Size.Width / 2) - (Size.Width / 2),
+                             (Owner.MdiParent ?? Owner).Location.Y + (Owner.MdiParent ?? Owner).Height - (Owner.MdiParent ?? Owner).ClientSize.Height + (Owner.Size.Height / 2) - (Size.Height / 2));
 
         this.Text = BLEProcs.BPrj.Text;
         // Dialogelemente plazieren
@@ -1041,8 +1041,8 @@ namespace BLE {
         DialogToolTip.ShowAlways    = true;
         DialogToolTip.SetToolTip(Reset, Dialog_Texte[Language, 1]);
         StartPosition     = FormStartPosition.Manual;
-        Location          = new Point(Owner.MdiParent.Location.X + (Owner.Size.Width / 2) - (Size.Width / 2),
-                                      Owner.MdiParent.Location.Y + Owner.MdiParent.Height - Owner.MdiParent.ClientSize.Height + (Owner.Size.Height / 2) - (Size.Height / 2));
+        Location          = new Point((Owner.MdiParent ?? Owner).Location.X + (Owner.Size.Width / 2) - (Size.Width / 2),
+                                      (Owner.MdiParent ?? Owner).Location.Y + (Owner.MdiParent ?? Owner).Height - (Owner.MdiParent ?? Owner).ClientSize.Height + (Owner.Size.Height / 2) - (Size.Height / 2));
 
         this.Text = BLEProcs.BPrj.Text + Dialog_Texte[Language, 0];
         // Dialogelemente plazieren

@@ -246,7 +246,7 @@ namespace BLE
                     ProgrammMenueItems[i].MouseHover += ProgrammMenueOnSelectEvent;
                     ProgrammMenueItems[i].ImageIndex = BGlobals.ProgrammMenueItems.GetLength(0) + i;
                 }
-                ProgrammMenueItems[5].ShortcutKeys = (Keys.D | Keys.Control);
+                ProgrammMenueItems[4].ShortcutKeys = (Keys.D | Keys.Control);
                 BLEGlobals.ProgrammMenueItems = ProgrammMenueItems;
                 BGlobals.HauptMenueItems[0].DropDownItems.AddRange(ProgrammMenueItems);
                 BGlobals.HauptMenueItems[0].DropDownItems.Insert(6, new ToolStripSeparator());
@@ -316,7 +316,6 @@ namespace BLE
 
                 if (BGlobals.BasisHauptMenueAnzeige)
                 {
-                    MainMenuStrip = null;
                     MainMenuStrip = BasisHauptMenue;
                 }
 
@@ -482,7 +481,7 @@ namespace BLE
         {
             if (BGlobals.Multimedia_Anzeige)
                 base.OnMouseWheel(e);
-            else if (BLEGlobals.BH_Faktor_Variabel)
+            else if (BLEGlobals.BH_Faktor_Variabel && BLEbenen != null && BLEbenen.Kugelverw != null)
             {
                 ThreadSynchroStart();
                 if (e.Delta < 0)
@@ -901,7 +900,7 @@ namespace BLE
                     linkLabel1.LinkClicked += new LinkLabelLinkClickedEventHandler(WebLinkLabel_LinkClicked);
                     linkLabel1.Text = BLE_TEXTE.ProjektTexte[BGlobals.User_Language - 1, 1];
                     linkLabel1.TextAlign = ContentAlignment.MiddleCenter;
-                    string LinkAdr = "www.game-studio.example";
+                    string LinkAdr = "www.gameshop.example";
                     linkLabel1.Links.Add(linkLabel1.Text.IndexOf(LinkAdr), LinkAdr.Length, "https://www.game-studio.example");
                     AboutBoxV3.textBoxDescription.Text = "";
                     switch (BGlobals.User_Language)

@@ -5,6 +5,8 @@ namespace BLE
     [global::System.CLSCompliant(true)]
     public class BLE_TEXTE : BLE_MENUE_TEXTE
     { 
+        public enum LPT { Programm_Name = 0 }                                   // Spalten von ProjektTexte
+        public enum MB { ToAenderName = 4 }                                     // Spalten von MessageBoxTexte ("kein Beschleunigungssensor")
         public static string[,] ProjektTexte = new string[6,4];
 
         //--- MessageBoxen

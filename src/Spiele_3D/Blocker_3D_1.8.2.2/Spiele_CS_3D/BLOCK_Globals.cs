@@ -40,6 +40,38 @@ namespace BLE
             SEHR_LEICHT = 0, LEICHT = 1, MITTEL = 2, SCHWER = 3, SEHR_SCHWER = 4, INDIVIDUELL = 5
             }
 
+        /// <summary>
+        /// Spielstufen in der Benennung des Dialogs (= SS)
+        /// </summary>
+        public enum STUFE
+            {
+            leicht = SS.SEHR_LEICHT, mittel = SS.LEICHT, schwer = SS.MITTEL, sehrschwer = SS.SCHWER, teuflisch = SS.SEHR_SCHWER, lernen = SS.INDIVIDUELL
+            }
+
+        /// <summary>
+        /// Bits der dynamischen Kugelgeschwindigkeit (Kv_dynamisch)
+        /// </summary>
+        public enum KGDYN
+            {
+            linear = 1, exponentiell = 2, Einstellung = 255, dynamisch = 256
+            }
+
+        /// <summary>
+        /// Mitspieler
+        /// </summary>
+        public enum MITSP
+            {
+            menschlich = 0
+            }
+
+        /// <summary>
+        /// Bits der 3D-Objekte (Objekt_Art)
+        /// </summary>
+        public enum OBJ
+            {
+            Fussball = 1, Kugel = 2, Handball = 4
+            }
+
         public const float KUGELMIN_LINIE = 1.7f;                               // Mindestkugelumfang für Konturenausgabe
         public const float KGMIN_LINIE_BLOCKER = 3;                             // Mindestkugelumfang für Konturenausgabe im Blocker
 
