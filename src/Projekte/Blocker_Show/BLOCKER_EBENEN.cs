@@ -46,6 +46,7 @@ namespace BLE
             {
                 Programm_Init_Delegate d = new Programm_Init_Delegate(Programm_Init);
                 IAsyncResult ar = BeginInvoke(d, new object[2] { Aktion, FileName });
+                while (!ar.IsCompleted) Arbeitsthread_pausieren(1);   // wartend synchronisierbar bleiben (ThreadSynchroStart)
                 EndInvoke(ar);
                 return "dummy";
             }
@@ -627,6 +628,7 @@ namespace BLE
                 {
                     EventHandler d = new EventHandler(ProgrammMenueOnClick);
                     IAsyncResult ar = BeginInvoke(d, new object[2] { menue, e });
+                    while (!ar.IsCompleted) Arbeitsthread_pausieren(1);   // wartend synchronisierbar bleiben (ThreadSynchroStart)
                     EndInvoke(ar);
                     return;
                 }
@@ -809,6 +811,7 @@ namespace BLE
             {
                 EventHandler d = new EventHandler(KlangthemaMenueOnClick);
                 IAsyncResult ar = BeginInvoke(d, new object[2] { menu, e });
+                while (!ar.IsCompleted) Arbeitsthread_pausieren(1);   // wartend synchronisierbar bleiben (ThreadSynchroStart)
                 EndInvoke(ar);
                 return;
             }
@@ -847,6 +850,7 @@ namespace BLE
             {
                 EventHandler d = new EventHandler(ZuhoererpositionMenueOnClick);
                 IAsyncResult ar = BeginInvoke(d, new object[2] { menue, e });
+                while (!ar.IsCompleted) Arbeitsthread_pausieren(1);   // wartend synchronisierbar bleiben (ThreadSynchroStart)
                 EndInvoke(ar);
                 return;
             }
