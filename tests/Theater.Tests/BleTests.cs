@@ -140,6 +140,9 @@ namespace Theater.Tests
                 Assert.True(f.BLEGlobals.SpielstufeMenueItems[4].Checked);
                 UI.Run(() => f.BLEGlobals.RaumgrafikMenueItems[2].PerformClick());
                 Assert.Equal(2, f.BLEGlobals.Raumgrafik);
+                UI.Run(() => f.BLEGlobals.RaumgrafikMenueItems[3].PerformClick());   // "durchsichtig": Bildschirmfoto hinter dem Fenster
+                Assert.Equal(3, f.BLEGlobals.Raumgrafik);
+                Assert.True(UI.Run(() => f.Visible));
                 UI.Run(() => f.BLEGlobals.KlangthemaMenueItems[2].PerformClick());
                 Assert.Equal(3, f.BLEGlobals.Klangthema);
                 Assert.True(f.BLEGlobals.DSound.DS_Ausg);
@@ -209,6 +212,11 @@ namespace Theater.Tests
                 UI.Warten(200);
                 UI.Run(() => Feld<ScrollBar>(d, "Ballbewegung_ScrollBar").Value = 5);
                 Assert.Equal(5, f.BLEGlobals.Kugel_v);
+                UI.Run(() => Seiten.SelectedIndex = 3);
+                UI.Warten(200);
+                int Art = f.BLEGlobals.Objekt_Art;
+                UI.Run(() => Aufruf(Feld<CheckBox>(d, "Fussball_CheckBox"), typeof(CheckBox), "OnClick", EventArgs.Empty));
+                Assert.Equal(Art ^ (int)BLOCKER_GLOBALS.OBJ.Fussball, f.BLEGlobals.Objekt_Art);
                 UI.Run(() => Seiten.SelectedIndex = 4);
                 UI.Warten(200);
                 UI.Run(() => Feld<ScrollBar>(d, "Ballanzahl_ScrollBar").Value = 7);
@@ -220,6 +228,7 @@ namespace Theater.Tests
                 UI.Run(() => Feld<Button>(d, "OK").PerformClick());
                 Assert.True(UI.WartenBis(() => d.IsDisposed || !d.Visible, 3000));
                 Assert.Equal(5, f.BLEGlobals.BLEDialogSeite);
+
             }
             finally { Schliessen(f); }
         }
