@@ -77,6 +77,21 @@ namespace Theater.Tests
             return fi?.GetValue(f) as string ?? "";
         }
 
+        /// <summary>Answers the next Mono file dialog (open or save) with the given path.</summary>
+        public static void Dateidialog(string pfad)
+        {
+            Dialog = f =>
+            {
+                var name = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                var ok = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open");
+                if (name == null || ok == null) return false;
+                Dialog = null;
+                name.Text = pfad;
+                ok.PerformClick();
+                return true;
+            };
+        }
+
         public static void Run(Action a) { Marshal.Invoke(a); }
         public static T Run<T>(Func<T> f) { return (T)Marshal.Invoke(f); }
 

@@ -577,8 +577,8 @@ namespace zenraTra
                     BGlobals.GrafikQualitaet = Tr.ReadInt32();
                     BGlobals.PixelOffset = Tr.ReadInt32();
                     BGlobals.EreignisAbfrageMax = Tr.ReadInt32();
-					Tr.ReadInt32();
-					Tr.ReadInt32();
+					BGlobals.User_Language = Tr.ReadInt32();
+					BGlobals.Help_Language = Tr.ReadInt32();
 					BGlobals.BasisHauptMenueAnzeige = Tr.ReadBoolean();
 					BGlobals.StBarAnzeige = Tr.ReadBoolean();
 					BGlobals.Pause = Tr.ReadBoolean();
@@ -1342,6 +1342,7 @@ namespace zenraTra
 					BDialog = new BASIS_DIALOG(BGlobals);
 					BDialog.Owner = this;
 					BDialog.ShowDialog();
+                    if (BDialog.DialogResult == DialogResult.OK) PanelOnResize(BGlobals.FormPanel, EventArgs.Empty);
 					BDialog.Dispose();                          // getestet 22.10.2015
 					BDialog = null;
 					break;
@@ -1373,6 +1374,7 @@ namespace zenraTra
 					BDialog = new BASIS_DIALOG(BGlobals);
 					BDialog.Owner = this;
 					BDialog.ShowDialog();
+                    if (BDialog.DialogResult == DialogResult.OK) PanelOnResize(BGlobals.FormPanel, EventArgs.Empty);
 					BDialog.Dispose();
 					BDialog = null;
 					break;
