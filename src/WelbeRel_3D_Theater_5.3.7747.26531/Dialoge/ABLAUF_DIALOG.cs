@@ -134,7 +134,7 @@ BASISPROJEKT Projekt;
 
 if (e.CloseReason == CloseReason.FormOwnerClosing)		// Dialog-Owner closed from mainform
 	{
-	foreach (Form f in this.Owner.MdiParent.MdiChildren)
+	foreach (Form f in CL3D_Fenster)
 		{
 		if ((Projekt = f as BASISPROJEKT) is COLOR_3D_LIFE)
 			{
@@ -169,7 +169,7 @@ else
 	ALMEZO_THEATER MasterMdi = this.Owner.MdiParent as ALMEZO_THEATER;
 	if (MasterMdi != null) MasterMdi.TheaterGlobals.CL3D_Ablauf_Dialog = null;
 
-	foreach (Form f in this.Owner.MdiParent.MdiChildren)
+	foreach (Form f in CL3D_Fenster)
 		{
 		BClifePrj3 = f as COLOR_3D_LIFE;
 		if (BClifePrj3 != null) BClifePrj3.Ablauf_Dialog = null;
@@ -202,7 +202,7 @@ try {
 Form Owner = this.Owner;
 COLOR_3D_LIFE prj;
 
-foreach (BASISPROJEKT f in Owner.MdiParent.MdiChildren)
+foreach (BASISPROJEKT f in CL3D_Fenster)
 	{
 	if (!(f is COLOR_3D_LIFE)) continue;
 
@@ -226,7 +226,7 @@ COLOR_3D_LIFE prj;
 
 BGlobals.BPrj.ThreadSynchroStart();
 
-foreach (BASISPROJEKT f in Owner.MdiParent.MdiChildren)
+foreach (BASISPROJEKT f in CL3D_Fenster)
 	{
 	if (!(f is COLOR_3D_LIFE)) continue;
 
@@ -441,7 +441,7 @@ EbenenLabel.Text = CL3DGlobals.Color3DLIFE.CLife3D.MatrixEbenen.ToString();
 SpeicherbedarfLabel.Text = CL3DGlobals.Matrix_Speicherbedarf.ToString("F1") + " MB";
 
 COLOR_3D_LIFE prj = null;
-foreach (BASISPROJEKT f in this.Owner.MdiParent.MdiChildren)
+foreach (BASISPROJEKT f in CL3D_Fenster)
 	{
 	if (!(f is COLOR_3D_LIFE)) continue;
 

@@ -433,7 +433,7 @@ namespace CL3D {
             RGB_Farbwert = Color.FromArgb(xpos);
           }
 
-          CL3DGlobals.ZellenPal[ziel] = RGB_Farbwert;
+          CL3DGlobals.ZPalAnwender[ziel] = RGB_Farbwert;
         }
 
         if (CL3DGlobals.Farbfeldanzeige < 3) {
@@ -533,7 +533,7 @@ namespace CL3D {
             RGB_Farbwert = Color.FromArgb(xpos);
           }
 
-          CL3DGlobals.ZellenPal[ziel] = RGB_Farbwert;
+          CL3DGlobals.ZPalAnwender[ziel] = RGB_Farbwert;
         }
 
         if (CL3DGlobals.Farbfeldanzeige < 3) {

@@ -151,6 +151,9 @@ namespace CL3D
 		private System.Windows.Forms.CheckBox Sound_2_CheckBox;
 		private System.Windows.Forms.CheckBox Sound_1_CheckBox;
 
+		// die Color 3D LIFE-Fenster des Theaters (ohne Theater: nur das eigene Fenster)
+		private Form[] CL3D_Fenster { get { return Owner.MdiParent != null ? Owner.MdiParent.MdiChildren : new Form[] { Owner }; } }
+
 		public ABLAUF_DIALOG(CLIFE3D_GLOBALS CLife3DGlobals,zenraTra.BASIS_GLOBALS BasisGlobals)
 		{
 			CL3DGlobals = CLife3DGlobals; BGlobals = BasisGlobals;

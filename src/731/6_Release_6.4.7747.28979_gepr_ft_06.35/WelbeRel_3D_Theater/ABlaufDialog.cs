@@ -346,7 +346,7 @@ namespace CL3D
             Farbtiefe_Suchen_ScrollBar.Value = Farbtiefe_Suchen_ScrollBar.Maximum;
 
           COLOR_3D_LIFE     Color_3D_Life = null;
-          foreach (BASISPROJEKT BPrj in Owner.MdiParent.MdiChildren)
+          foreach (BASISPROJEKT BPrj in CL3D_Fenster)
             if (BPrj is COLOR_3D_LIFE)
             {
               Color_3D_Life = (COLOR_3D_LIFE) BPrj;

@@ -459,15 +459,6 @@ namespace CL3D {
 		}
 		#endregion Soundtrack-Seite des Parameter-Einstellung-Dialogs
 
-		#region Invoke-Delegates
-
-		// === Invoke-Dialoganzeige-Delegate für Parameter-Control-Dialog, auch als Event des Dialoges
-		private delegate void DialogDelegate(bool Kontrollen_Init, bool Text_Init);
-
-		// === Delegate für Formular-Load
-		private delegate void LoadHandlerDelegate(object obj, EventArgs ea);
-		#endregion Invoke-Delegates
-
 	}
 	#endregion Abspielsteuerung-Dialog
 }

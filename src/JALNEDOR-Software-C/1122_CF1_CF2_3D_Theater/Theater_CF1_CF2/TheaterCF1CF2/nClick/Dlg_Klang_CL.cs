@@ -3,8 +3,6 @@ using System.Windows.Forms;
 
 namespace CL3D
 {
-    [System.CLSCompliant(true)]
-
    public partial class ABLAUF_DIALOG : System.Windows.Forms.Form
    {
       public void Klang_Init(bool Kontrollen_Init, bool Text_Init)
