@@ -206,7 +206,7 @@ namespace CL3D
                     CL3DGlobals.Leerfeldpunkt = br.ReadBoolean();
                     CL3DGlobals.Sound_Bewegung = br.ReadBoolean();
 
-                    CL3DGlobals.Color3DLIFE.CLife3D.ClKlangausgabe = br.ReadBoolean();
+                    CL3DGlobals.DS_Art = br.ReadBoolean() ? 1 : 0;
                     CL3DGlobals.ClKlangmodus = br.ReadInt32();
                     if (CL3DGlobals.ClKlangmodus < 1 || CL3DGlobals.ClKlangmodus > 6)
                     {
@@ -305,7 +305,7 @@ namespace CL3D
                         bw.Write(CL3DGlobals.Gestaltungsablauf_Dateiname.ToString());
                         bw.Write(CL3DGlobals.Gen0_RRLeben);
                         bw.Write(CL3DGlobals.Gen0_RRNeue);
-                        bw.Write(CL3DGlobals.RRAdr[CL3DGlobals.RRIndex].ToString());
+                        bw.Write(CL3DGlobals.Gen_0_RR.ToString());
 
                         int anz = 0;
                         do

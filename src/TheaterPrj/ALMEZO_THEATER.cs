@@ -24,5 +24,7 @@ namespace TheaterPrj
     public class THEATER_GLOBALS
     {
         public String Konfig_Dateiname = "";
+        public CL3D.ABLAUF_DIALOG CL3D_Ablauf_Dialog = null;
+        public CL3D.DARSTELLUNG_DIALOG CL3D_Darstellung_Dialog = null;
     }
 }
