@@ -73,6 +73,7 @@ namespace CL3D
                                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
                 }
 
+                ErzeugeCLife3DStatusBar(ref CL3DGlobals.CLife3D_StBar);
                 StatusBarText_Init(true);
                 CL3DGlobals.Ausgabezwang = true;
             }

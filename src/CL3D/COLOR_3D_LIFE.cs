@@ -533,7 +533,6 @@ namespace CL3D
 
                 if (BGlobals.BasisHauptMenueAnzeige)
                 {
-                    MainMenuStrip = null;
                     MainMenuStrip = BasisHauptMenue;
                 }
 
