@@ -681,5 +681,387 @@ namespace EVVOZO
                 BGlobals.BPrj.ThreadSynchroEnde();
             }
 		}
+
+		private void Ballanzahl_TextBox_LostFocus(System.Object sender, System.EventArgs e)
+		{
+			int Wert = EVVOZOGlobals.Kugelmax;
+			int Eingabe;
+
+			if (this.Grafik2Init || (int.TryParse(Ballanzahl_TextBox.Text, out Eingabe) && EVVOZOGlobals.Kugelmax == Eingabe))
+				return;
+
+			try
+			{
+				BGlobals.BPrj.ThreadSynchroStart();
+
+				EVVOZOGlobals.Kugelmax = Convert.ToInt32(Ballanzahl_TextBox.Text);
+				if (EVVOZOGlobals.Kugelmax < 1 || EVVOZOGlobals.Kugelmax > EVVOZOGlobals.PPMKUGELMAX_ANZ
+					|| BGlobals.TESTVERSION && EVVOZOGlobals.Kugelmax > Ballanzahl_ScrollBar.Maximum)
+					throw new NotSupportedException();
+
+				EVVOZOGlobals.Kugelmax_Neu = 255;
+				EVVOZOGlobals.Perpetuum_Mobile.EVVOZOProcs.Kugelbegrenzung(EVVOZOGlobals.SpfGrmin, EVVOZOGlobals.FormGrmin, ref EVVOZOGlobals.Kugel_d_min, EVVOZOGlobals.Mit_Blocker);
+				Grafik2_Init(true, false);
+			}
+			catch
+			{
+				SystemSounds.Hand.Play();
+
+				EVVOZOGlobals.Kugelmax = Wert;
+				Ballanzahl_TextBox.Text = Wert.ToString();
+			}
+			finally{
+                BGlobals.BPrj.ThreadSynchroEnde();
+            }
+		}
+
+		private void Ballanzahl_ScrollBar_ValueChanged(System.Object sender, System.EventArgs e)
+		{
+			if (Grafik2Init || EVVOZOGlobals.Kugelmax == Ballanzahl_ScrollBar.Value)
+				return;
+
+			try
+			{
+				BGlobals.BPrj.ThreadSynchroStart();
+
+				EVVOZOGlobals.Kugelmax = Ballanzahl_ScrollBar.Value;
+				EVVOZOGlobals.Kugelmax_Neu = 255;
+				EVVOZOGlobals.Perpetuum_Mobile.EVVOZOProcs.Kugelbegrenzung(EVVOZOGlobals.SpfGrmin, EVVOZOGlobals.FormGrmin, ref EVVOZOGlobals.Kugel_d_min, EVVOZOGlobals.Mit_Blocker);
+				Grafik2_Init(true, false);
+			}
+			catch (Exception Ausn)
+			{
+                BGlobals.BPrj.Ausnahmeprotokollierung(Ausn, true);
+			}
+			finally{
+                BGlobals.BPrj.ThreadSynchroEnde();
+            }
+		}
+
+		private void Ballgroesse_TextBox_LostFocus(System.Object sender, System.EventArgs e)
+		{
+			int Wert = EVVOZOGlobals.KgGrFaktor;
+			int Eingabe;
+
+			if (this.Grafik2Init || (int.TryParse(Ballgroesse_TextBox.Text, out Eingabe) && EVVOZOGlobals.KgGrFaktor == Eingabe))
+				return;
+
+			try
+			{
+				BGlobals.BPrj.ThreadSynchroStart();
+
+				EVVOZOGlobals.KgGrFaktor = Convert.ToInt32(Ballgroesse_TextBox.Text);
+				if (EVVOZOGlobals.KgGrFaktor < 1 || EVVOZOGlobals.KgGrFaktor > PPMOBILE_GLOBALS.KGFAKTOR_UD_MAX)
+					throw new NotSupportedException();
+
+				EVVOZOGlobals.KgGrFaktor_Neu = 255;
+				EVVOZOGlobals.EVVOZO_Init = 3;
+				EVVOZOGlobals.Perpetuum_Mobile.EVVOZOProcs.Kugelbegrenzung(EVVOZOGlobals.SpfGrmin, EVVOZOGlobals.FormGrmin, ref EVVOZOGlobals.Kugel_d_min, EVVOZOGlobals.Mit_Blocker);
+				Grafik2_Init(true, false);
+			}
+			catch
+			{
+				SystemSounds.Hand.Play();
+
+				EVVOZOGlobals.KgGrFaktor = Wert;
+				Ballgroesse_TextBox.Text = Wert.ToString();
+			}
+			finally{
+                BGlobals.BPrj.ThreadSynchroEnde();
+            }
+		}
+
+		private void Ballgroesse_ScrollBar_ValueChanged(System.Object sender, System.EventArgs e)
+		{
+			if (Grafik2Init || EVVOZOGlobals.KgGrFaktor == Ballgroesse_ScrollBar.Value)
+				return;
+
+			try
+			{
+				BGlobals.BPrj.ThreadSynchroStart();
+
+				EVVOZOGlobals.KgGrFaktor = Ballgroesse_ScrollBar.Value;
+				EVVOZOGlobals.KgGrFaktor_Neu = 255;
+				EVVOZOGlobals.EVVOZO_Init = 3;
+				EVVOZOGlobals.Perpetuum_Mobile.EVVOZOProcs.Kugelbegrenzung(EVVOZOGlobals.SpfGrmin, EVVOZOGlobals.FormGrmin, ref EVVOZOGlobals.Kugel_d_min, EVVOZOGlobals.Mit_Blocker);
+				Grafik2_Init(true, false);
+			}
+			catch (Exception Ausn)
+			{
+                BGlobals.BPrj.Ausnahmeprotokollierung(Ausn, true);
+			}
+			finally{
+                BGlobals.BPrj.ThreadSynchroEnde();
+            }
+		}
+
+		private void Raumgroesse_TextBox_LostFocus(System.Object sender, System.EventArgs e)
+		{
+			zenraTra.BASIS_GLOBALS.Point3D Wert = EVVOZOGlobals.Raumfaktor;
+			TextBox TextB = (TextBox) sender;
+			int Eingabe;
+
+			if (this.Grafik2Init || int.TryParse(TextB.Text, out Eingabe)
+				&& (TextB == Raumgroesse_X_TextBox && EVVOZOGlobals.Raumfaktor.X == Eingabe
+				 || TextB == Raumgroesse_Y_TextBox && EVVOZOGlobals.Raumfaktor.Y == Eingabe
+				 || TextB == Raumgroesse_Z_TextBox && EVVOZOGlobals.Raumfaktor.Z == Eingabe))
+				return;
+
+			try
+			{
+				BGlobals.BPrj.ThreadSynchroStart();
+
+				Eingabe = Convert.ToInt32(TextB.Text);
+				if (Eingabe < 1 || Eingabe > PPMOBILE_GLOBALS.RAUMFAKTORMAX)
+					throw new NotSupportedException();
+
+				if (TextB == Raumgroesse_X_TextBox)
+					EVVOZOGlobals.Raumfaktor.X = Eingabe;
+				else if (TextB == Raumgroesse_Y_TextBox)
+					EVVOZOGlobals.Raumfaktor.Y = Eingabe;
+				else
+					EVVOZOGlobals.Raumfaktor.Z = Eingabe;
+
+				EVVOZOGlobals.Raumfaktor_Neu = 255;
+				EVVOZOGlobals.Perpetuum_Mobile.EVVOZOProcs.Groessen();
+				Grafik2_Init(true, false);
+			}
+			catch
+			{
+				SystemSounds.Hand.Play();
+
+				EVVOZOGlobals.Raumfaktor = Wert;
+				Grafik2_Init(true, false);
+			}
+			finally{
+                BGlobals.BPrj.ThreadSynchroEnde();
+            }
+		}
+
+		private void Raumgroesse_ScrollBar_ValueChanged(System.Object sender, System.EventArgs e)
+		{
+			ScrollBar ScrollB = (ScrollBar) sender;
+
+			if (Grafik2Init || ScrollB == Raumgroesse_X_ScrollBar && EVVOZOGlobals.Raumfaktor.X == ScrollB.Value
+				|| ScrollB == Raumgroesse_Y_ScrollBar && EVVOZOGlobals.Raumfaktor.Y == ScrollB.Value
+				|| ScrollB == Raumgroesse_Z_ScrollBar && EVVOZOGlobals.Raumfaktor.Z == ScrollB.Value)
+				return;
+
+			try
+			{
+				BGlobals.BPrj.ThreadSynchroStart();
+
+				if (ScrollB == Raumgroesse_X_ScrollBar)
+					EVVOZOGlobals.Raumfaktor.X = ScrollB.Value;
+				else if (ScrollB == Raumgroesse_Y_ScrollBar)
+					EVVOZOGlobals.Raumfaktor.Y = ScrollB.Value;
+				else
+					EVVOZOGlobals.Raumfaktor.Z = ScrollB.Value;
+
+				EVVOZOGlobals.Raumfaktor_Neu = 255;
+				EVVOZOGlobals.Perpetuum_Mobile.EVVOZOProcs.Groessen();
+				Grafik2_Init(true, false);
+			}
+			catch (Exception Ausn)
+			{
+                BGlobals.BPrj.Ausnahmeprotokollierung(Ausn, true);
+			}
+			finally{
+                BGlobals.BPrj.ThreadSynchroEnde();
+            }
+		}
+
+		private void Rotation_TextBox_LostFocus(System.Object sender, System.EventArgs e)
+		{
+			int Wert = EVVOZOGlobals.Raumrotation ? EVVOZOGlobals.Raumumdrehungen : EVVOZOGlobals.Rotation;
+			int Eingabe;
+
+			if (this.Grafik2Init || (int.TryParse(Rotation_TextBox.Text, out Eingabe) && Wert == Eingabe))
+				return;
+
+			try
+			{
+				BGlobals.BPrj.ThreadSynchroStart();
+
+				Eingabe = Convert.ToInt32(Rotation_TextBox.Text);
+				if (Eingabe < 0 || Eingabe > PPMOBILE_GLOBALS.PPMROTATION_UD_MAX)
+					throw new NotSupportedException();
+
+				if (EVVOZOGlobals.Raumrotation)
+					EVVOZOGlobals.Raumumdrehungen = Eingabe;
+				else
+				{
+					EVVOZOGlobals.Rotation = Eingabe;
+					EVVOZOGlobals.Neue_Rotation = true;
+				}
+
+				this.Grafik2Init = true;
+
+				if (Eingabe < Rotation_ScrollBar.Maximum)
+					Rotation_ScrollBar.Value = Eingabe;
+				else
+					Rotation_ScrollBar.Value = Rotation_ScrollBar.Maximum;
+
+				this.Grafik2Init = false;
+			}
+			catch
+			{
+				SystemSounds.Hand.Play();
+
+				Rotation_TextBox.Text = Wert.ToString();
+			}
+			finally{
+                BGlobals.BPrj.ThreadSynchroEnde();
+            }
+		}
+
+		private void Rotation_ScrollBar_ValueChanged(System.Object sender, System.EventArgs e)
+		{
+			if (Grafik2Init || (EVVOZOGlobals.Raumrotation ? EVVOZOGlobals.Raumumdrehungen : EVVOZOGlobals.Rotation) == Rotation_ScrollBar.Value)
+				return;
+
+			try
+			{
+				BGlobals.BPrj.ThreadSynchroStart();
+
+				if (EVVOZOGlobals.Raumrotation)
+					EVVOZOGlobals.Raumumdrehungen = Rotation_ScrollBar.Value;
+				else
+				{
+					EVVOZOGlobals.Rotation = Rotation_ScrollBar.Value;
+					EVVOZOGlobals.Neue_Rotation = true;
+				}
+
+				Rotation_TextBox.Text = Rotation_ScrollBar.Value.ToString();
+			}
+			finally{
+                BGlobals.BPrj.ThreadSynchroEnde();
+            }
+		}
+
+		public void Klang_Init(bool Kontrollen_Init, bool Text_Init)
+		{
+			RadioButton[] Klang = { Klang_aus_RadioButton, Klang1_RadioButton, Klang2_RadioButton, Klang3_RadioButton, Klang4_RadioButton,
+									Klang5_RadioButton, Klang6_RadioButton, Klang7_RadioButton, Klang8_RadioButton, Klang9_RadioButton,
+									Klang10_RadioButton, Klang11_RadioButton, Klang12_RadioButton, Klang13_RadioButton, Klang14_RadioButton };
+			 try
+			{
+				if (this.InvokeRequired)
+				{
+					DialogDelegate MDelegate = new DialogDelegate(Klang_Init);
+					this.BeginInvoke(MDelegate, new object [] { Kontrollen_Init, Text_Init });
+
+					return;
+				}
+
+				KlangInit = true;
+
+				if (BGlobals.TESTVERSION)
+				{
+					for (int i = 4; i < Klang.Length; i++)
+						Klang[i].Enabled = false;
+				}
+
+				if (Kontrollen_Init)
+				{
+					if (EVVOZOGlobals.Klangthema >= 0 && EVVOZOGlobals.Klangthema < Klang.Length)
+						Klang[EVVOZOGlobals.Klangthema].Checked = true;
+
+					if (!EVVOZOGlobals.DSound.DirectSoundOK)
+					{
+						Klang3D_CheckBox.Enabled = false;
+						EVVOZOGlobals.Klang3D = false;
+					}
+
+					Klang3D_CheckBox.Checked = EVVOZOGlobals.Klang3D;
+				}
+
+				if (Text_Init)
+				{
+					Klangthema_GroupBox.Text = EVVOZODlgTexte.Klang_Texte[userlang, 0, 0];
+					DialogToolTip.SetToolTip(Klangthema_GroupBox, EVVOZODlgTexte.Klang_Texte[userlang, 0, 1]);
+
+					for (int i = 1; i < Klang.Length; i++)
+					{
+						Klang[i].Text = EVVOZODlgTexte.Klang_Texte[userlang, i, 0];
+						DialogToolTip.SetToolTip(Klang[i], EVVOZODlgTexte.Klang_Texte[userlang, i, 1]);
+					}
+
+					Klang_aus_RadioButton.Text = EVVOZODlgTexte.Klang_Texte[userlang, 15, 0];
+					DialogToolTip.SetToolTip(Klang_aus_RadioButton, EVVOZODlgTexte.Klang_Texte[userlang, 15, 1]);
+
+					Klang3D_CheckBox.Text = EVVOZODlgTexte.Klang_Texte[userlang, 16, 0];
+					DialogToolTip.SetToolTip(Klang3D_CheckBox, EVVOZODlgTexte.Klang_Texte[userlang, 16, 1]);
+				}
+
+				if (!EVVOZOGlobals.EVVOZODialog_Init) 
+				{
+					EVVOZOGlobals.Klangthema_Alt = EVVOZOGlobals.Klangthema;
+					EVVOZOGlobals.Klang3D_Alt = EVVOZOGlobals.Klang3D;
+				}
+
+				KlangInit = false;
+			}
+			catch (Exception Ausn)
+			{
+                BGlobals.BPrj.Ausnahmeprotokollierung(Ausn, true);
+				KlangInit = false;
+			}
+		}
+
+		private void Klangthema_RadioButton_Click(System.Object sender, System.EventArgs e)
+		{
+			RadioButton[] Klang = { Klang_aus_RadioButton, Klang1_RadioButton, Klang2_RadioButton, Klang3_RadioButton, Klang4_RadioButton,
+									Klang5_RadioButton, Klang6_RadioButton, Klang7_RadioButton, Klang8_RadioButton, Klang9_RadioButton,
+									Klang10_RadioButton, Klang11_RadioButton, Klang12_RadioButton, Klang13_RadioButton, Klang14_RadioButton };
+			int Thema = Array.IndexOf(Klang, sender);
+
+			if (KlangInit || Thema < 0 || Thema == EVVOZOGlobals.Klangthema)
+				return;
+
+			try
+			{
+				BGlobals.BPrj.ThreadSynchroStart();
+
+				EVVOZOGlobals.Klangthema = Thema;
+				EVVOZOGlobals.DSound.EVVOZOKlangthema(EVVOZOGlobals.KugelRect, EVVOZOGlobals.Raumtiefe, EVVOZOGlobals.Klangthema, EVVOZOGlobals.Klang3D);
+			}
+			catch (Exception Ausn)
+			{
+                SystemSounds.Hand.Play();
+                BGlobals.BPrj.Ausnahmeprotokollierung(Ausn, true);
+			}
+			finally{
+                BGlobals.BPrj.ThreadSynchroEnde();
+            }
+		}
+
+		private void KlangDialogseite_CheckBox_Click(System.Object sender, System.EventArgs e)
+		{
+			if (KlangInit)
+				return;
+
+			try
+			{
+				BGlobals.BPrj.ThreadSynchroStart();
+
+				EVVOZOGlobals.Klang3D = Klang3D_CheckBox.Checked;
+
+				if (EVVOZOGlobals.DSound.DirectSoundOK)
+				{
+					EVVOZOGlobals.DSound.Set3DBuffer(EVVOZOGlobals.Klang3D, EVVOZOGlobals.KugelRect, EVVOZOGlobals.Raumtiefe,
+						EVVOZOGlobals.DSound.RefDS3DBuffer, EVVOZOGlobals.DSound.Backbuffer_Datei, EVVOZOGlobals.DSound.RefDS3DBackbuffer);
+					EVVOZOGlobals.DSound.Set3DListener(EVVOZOGlobals.KugelRect, EVVOZOGlobals.Positionsmodus, EVVOZOGlobals.Raumtiefe);
+				}
+			}
+			catch (Exception Ausn)
+			{
+                SystemSounds.Hand.Play();
+                BGlobals.BPrj.Ausnahmeprotokollierung(Ausn, true);
+			}
+			finally{
+                BGlobals.BPrj.ThreadSynchroEnde();
+            }
+		}
 	}
 }

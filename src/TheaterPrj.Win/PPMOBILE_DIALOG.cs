@@ -161,7 +161,7 @@ namespace EVVOZO
             EVVOZOFormAlt = Owner as PERPETUUM_MOBILE;
             if (e.CloseReason == CloseReason.FormOwnerClosing)
             {
-              foreach (Form BGForm in Owner.MdiParent.MdiChildren)
+              foreach (Form BGForm in Owner.MdiParent?.MdiChildren ?? new Form[] { Owner })
               {
                 BPrj = (BASISPROJEKT)BGForm;
                 if (BPrj is PERPETUUM_MOBILE)
@@ -193,7 +193,7 @@ namespace EVVOZO
               ALMEZO_THEATER NorriNex = Owner.MdiParent as ALMEZO_THEATER;
               if (NorriNex is ALMEZO_THEATER)
                 NorriNex.TheaterGlobals.PPMobile_Dialog = null;
-              foreach (Form BGForm in Owner.MdiParent.MdiChildren)
+              foreach (Form BGForm in Owner.MdiParent?.MdiChildren ?? new Form[] { Owner })
               {
                 EVVOZOForm1 = (BASISPROJEKT)BGForm as PERPETUUM_MOBILE;
                 if (EVVOZOForm1 is PERPETUUM_MOBILE)
@@ -241,7 +241,7 @@ namespace EVVOZO
           // ---------------------------------------------------------------------
           try
           {
-            foreach (Form BGForm in Owner.MdiParent.MdiChildren)
+            foreach (Form BGForm in Owner.MdiParent?.MdiChildren ?? new Form[] { Owner })
             {
               PERPETUUM_MOBILE EVVOZOForm = (BASISPROJEKT)BGForm as PERPETUUM_MOBILE;
               if (EVVOZOForm is PERPETUUM_MOBILE)
@@ -268,13 +268,12 @@ namespace EVVOZO
           try
           {
           BGlobals.BPrj.ThreadSynchroStart();
-          foreach (Form BGForm in Owner.MdiParent.MdiChildren)
+          foreach (Form BGForm in Owner.MdiParent?.MdiChildren ?? new Form[] { Owner })
           {
             var EVVOZOForm = (BASISPROJEKT)BGForm as PERPETUUM_MOBILE;
             if (EVVOZOForm is PERPETUUM_MOBILE
                 && EVVOZOForm.EVVOZOGlobals.EVVOZODialog_Init)
             {
-              EVVOZOForm.EVVOZOGlobals.Grafikausgabemodus = EVVOZOForm.EVVOZOGlobals.Grafikausgabemodus_Alt;
               EVVOZOForm.EVVOZOGlobals.int_Arithmetik = EVVOZOForm.EVVOZOGlobals.int_Arithmetik_Alt;
 
               EVVOZOForm.EVVOZOGlobals.SynchronSignal = EVVOZOForm.EVVOZOGlobals.SynchronSignal_Alt;
@@ -304,6 +303,7 @@ namespace EVVOZO
               EVVOZOForm.EVVOZOGlobals.Rotat_Zufall = EVVOZOForm.EVVOZOGlobals.Rotat_Zufall_Alt;
               EVVOZOForm.EVVOZOGlobals.Drehachse = EVVOZOForm.EVVOZOGlobals.Drehachse_Alt;
               EVVOZOForm.EVVOZOGlobals.Raumrotation = EVVOZOForm.EVVOZOGlobals.Raumrotation_Alt;
+              EVVOZOForm.EVVOZOGlobals.Grafikausgabemodus = EVVOZOForm.EVVOZOGlobals.Grafikausgabemodus_Alt;
               EVVOZOForm.EVVOZOGlobals.Raumrotation_Impulsiv = EVVOZOForm.EVVOZOGlobals.Raumrotation_Impulsiv_Alt;
               EVVOZOForm.EVVOZOGlobals.Raumumdrehungen = EVVOZOForm.EVVOZOGlobals.Raumumdrehungen_Alt;
               EVVOZOForm.EVVOZOGlobals.Klangthema = EVVOZOForm.EVVOZOGlobals.Klangthema_Alt;
@@ -312,6 +312,7 @@ namespace EVVOZO
               EVVOZOForm.EVVOZOGlobals.EVVOZODialog_Init = false;
 
               EVVOZOForm.EVVOZOGlobals.Perpetuum_Mobile.EVVOZOProcs.Groessen();
+              EVVOZOForm.EVVOZOGlobals.DSound.EVVOZOKlangthema(EVVOZOForm.EVVOZOGlobals.KugelRect, EVVOZOForm.EVVOZOGlobals.Raumtiefe, EVVOZOForm.EVVOZOGlobals.Klangthema, EVVOZOForm.EVVOZOGlobals.Klang3D);
             }
           }
           }
