@@ -6,13 +6,11 @@ using System.Windows.Forms;
 using zenraTra;
 using static zenraTra.BASIS_DEFAULTS;
 using static zenraTra.BASIS_GLOBALS;
-using static EVVOZO.PPMGLOBALS;
 using static EVVOZO.PPMKUGEL;
 using static EVVOZO.PPMKUGELZSST;
 using static EVVOZO.PPMOBILE;
 using static EVVOZO.PPMOBILE_DEFAULTS;
 using static EVVOZO.PPMOBILE_GLOBALS;
-using static EVVOZO.PPMOBJEKTE;
 using static EVVOZO.EVVOZO_TEXTE;
 namespace EVVOZO
 {

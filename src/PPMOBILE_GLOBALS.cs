@@ -5,7 +5,6 @@ using evvozo = EVVOZO.PPMOBILE_GLOBALS;
 using Windows.Devices.Sensors;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using jkDiag;
 using System.Media;
 
 namespace EVVOZO

@@ -581,11 +581,11 @@ namespace EVVOZO
                     SchluesselName = "Ballanordnung";
                     this.EVVOZOGlobals.Ballanordnung = this.GetPPInt(AnwendungsgruppenName, SchluesselName, 2, this.EVVOZOGlobals.EVVOZO_Dateiname.ToString());
                     SchluesselName = "Ballbewegung_X";
-                    this.EVVOZOGlobals.Ballbewegung.X = this.GetPPInt(AnwendungsgruppenName, SchluesselName, 1, this.EVVOZOGlobals.EVVOZO_Dateiname.ToString());
+                    this.EVVOZOGlobals.Ballbewegung.X = this.GetPPFloat(AnwendungsgruppenName, SchluesselName, 1, this.EVVOZOGlobals.EVVOZO_Dateiname.ToString());
                     SchluesselName = "Ballbewegung_Y";
-                    this.EVVOZOGlobals.Ballbewegung.Y = this.GetPPInt(AnwendungsgruppenName, SchluesselName, 0, this.EVVOZOGlobals.EVVOZO_Dateiname.ToString());
+                    this.EVVOZOGlobals.Ballbewegung.Y = this.GetPPFloat(AnwendungsgruppenName, SchluesselName, 0, this.EVVOZOGlobals.EVVOZO_Dateiname.ToString());
                     SchluesselName = "Ballbewegung_Z";
-                    this.EVVOZOGlobals.Ballbewegung.Z = this.GetPPInt(AnwendungsgruppenName, SchluesselName, 0, this.EVVOZOGlobals.EVVOZO_Dateiname.ToString());
+                    this.EVVOZOGlobals.Ballbewegung.Z = this.GetPPFloat(AnwendungsgruppenName, SchluesselName, 0, this.EVVOZOGlobals.EVVOZO_Dateiname.ToString());
                     SchluesselName = "Bbw_zufaellig";
                     Bi = this.GetPPInt(AnwendungsgruppenName, SchluesselName, 0, this.EVVOZOGlobals.EVVOZO_Dateiname.ToString());
                     this.EVVOZOGlobals.Bbw_zufaellig = Bi != 0;
@@ -646,6 +646,7 @@ namespace EVVOZO
                         this.EVVOZOGlobals.Raumfaktor.Z = 3;
                     }
 
+                    int Grafikmodus = this.EVVOZOGlobals.Grafikausgabemodus;
                     SchluesselName = "Formgroesse";
                     Bi = this.GetPPInt(AnwendungsgruppenName, SchluesselName, 0, this.EVVOZOGlobals.EVVOZO_Dateiname.ToString());
                     this.EVVOZOGlobals.Formgroesse_aktiv = Bi != 0;
@@ -659,6 +660,7 @@ namespace EVVOZO
                     {
                         this.EVVOZOGlobals.Raumrotation = false;
                     }
+                    this.EVVOZOGlobals.Grafikausgabemodus = Grafikmodus;
 
                     SchluesselName = "RR_impulsiv";
                     Bi = this.GetPPInt(AnwendungsgruppenName, SchluesselName, 0, this.EVVOZOGlobals.EVVOZO_Dateiname.ToString());
@@ -727,15 +729,15 @@ namespace EVVOZO
                     _ = this.WritePPString(AnwendungsgruppenName, SchluesselName, Schluessel, this.EVVOZOGlobals.EVVOZO_Dateiname.ToString());
                     SchluesselName = "Ballbewegung_X";
                     Schluessel.Remove(0, Schluessel.Length);
-                    _ = Schluessel.Insert(0, this.EVVOZOGlobals.Ballbewegung.X.ToString());
+                    _ = Schluessel.Insert(0, this.EVVOZOGlobals.Ballbewegung.X.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     _ = this.WritePPString(AnwendungsgruppenName, SchluesselName, Schluessel, this.EVVOZOGlobals.EVVOZO_Dateiname.ToString());
                     SchluesselName = "Ballbewegung_Y";
                     Schluessel.Remove(0, Schluessel.Length);
-                    _ = Schluessel.Insert(0, this.EVVOZOGlobals.Ballbewegung.Y.ToString());
+                    _ = Schluessel.Insert(0, this.EVVOZOGlobals.Ballbewegung.Y.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     _ = this.WritePPString(AnwendungsgruppenName, SchluesselName, Schluessel, this.EVVOZOGlobals.EVVOZO_Dateiname.ToString());
                     SchluesselName = "Ballbewegung_Z";
                     Schluessel.Remove(0, Schluessel.Length);
-                    _ = Schluessel.Insert(0, this.EVVOZOGlobals.Ballbewegung.Z.ToString());
+                    _ = Schluessel.Insert(0, this.EVVOZOGlobals.Ballbewegung.Z.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     _ = this.WritePPString(AnwendungsgruppenName, SchluesselName, Schluessel, this.EVVOZOGlobals.EVVOZO_Dateiname.ToString());
                     SchluesselName = "Bbw_zufaellig";
                     Schluessel.Remove(0, Schluessel.Length);
@@ -930,6 +932,21 @@ namespace EVVOZO
             {
                 _ = this.GetPPString(ApplicationName, KeyName, Defstr, iStr, 20, FileName);
                 return iStr.ToString() == Defstr ? DefRetVal : Convert.ToInt32(iStr.ToString().Trim());
+            }
+            catch (Exception exception)
+            {
+                var FehlerMeldung = exception.Message;
+                return DefRetVal;
+            }
+        }
+        public float GetPPFloat(string ApplicationName, string KeyName, float DefRetVal, string FileName)
+        {
+            const string Defstr = "FloatDef:85609tz8hr";
+            System.Text.StringBuilder fStr = new System.Text.StringBuilder(100);
+            try
+            {
+                _ = this.GetPPString(ApplicationName, KeyName, Defstr, fStr, 20, FileName);
+                return fStr.ToString() == Defstr ? DefRetVal : float.Parse(fStr.ToString().Trim(), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch (Exception exception)
             {
@@ -1549,7 +1566,7 @@ namespace EVVOZO
                         this.DesktopBitmap = new Bitmap(ShowraumRect.Width + 1, ShowraumRect.Height + 1);
                     }
                     this.DesktopGrafik = Graphics.FromImage(this.DesktopBitmap);
-                    this.BPrj.MdiParent.Visible = false;
+                    (this.BPrj.MdiParent ?? this.BPrj).Visible = false;
                     Thread.Sleep(200);
                     System.Drawing.Point DesktopPos;
                     System.Drawing.Point DesktopPosZw;
@@ -1566,7 +1583,7 @@ namespace EVVOZO
                         DesktopPosZw = this.BPrj.PointToScreen(DesktopPos);
                         this.DesktopGrafik.CopyFromScreen(DesktopPosZw, System.Drawing.Point.Empty, ShowraumRect.Size);
                     }
-                    this.BPrj.MdiParent.Visible = true;
+                    (this.BPrj.MdiParent ?? this.BPrj).Visible = true;
                 }
                 this.Bildgrafik(ShowraumPlg, ShowraumBodenPlg, this.DesktopBitmap);
             }

@@ -24,5 +24,7 @@ namespace TheaterPrj
     public class THEATER_GLOBALS
     {
         public String Konfig_Dateiname = "";
+        public EVVOZO.PPMOBILE_DIALOG PPMobile_Dialog;
+        public int Cursor_Zustand;
     }
 }

@@ -130,7 +130,9 @@ namespace EVVOZO
 					if (EVVOZOGlobals.Raumfaktor.Y > 25)
 						EVVOZOGlobals.Raumfaktor.Y = 25;
 					EVVOZOGlobals.Formgroesse_aktiv = r.ReadBoolean();
+					int Grafikmodus = EVVOZOGlobals.Grafikausgabemodus;
 					EVVOZOGlobals.Raumrotation      = r.ReadBoolean();
+					EVVOZOGlobals.Grafikausgabemodus = Grafikmodus;
 					EVVOZOGlobals.Raumrotation_Impulsiv = r.ReadBoolean();
 					EVVOZOGlobals.Raumumdrehungen   = r.ReadInt32();
 
@@ -314,7 +316,7 @@ namespace EVVOZO
 					this.MainMenuStrip = BasisHauptMenue;
 				}
 
-				JKWARE_THEATER Mdi = this.MdiParent as JKWARE_THEATER;
+				ALMEZO_THEATER Mdi = this.MdiParent as ALMEZO_THEATER;
 				if(Mdi != null && Mdi.TheaterGlobals.PPMobile_Dialog != null && Mdi.TheaterGlobals.PPMobile_Dialog.Owner == this)
 					Mdi.TheaterGlobals.PPMobile_Dialog.LoadHandler(null, EventArgs.Empty);
 			}//try
@@ -620,7 +622,7 @@ namespace EVVOZO
 				  // EVVOZO_Dialog
 				  case 5:
 						{
-							JKWARE_THEATER Mdi = this.MdiParent as JKWARE_THEATER;
+							ALMEZO_THEATER Mdi = this.MdiParent as ALMEZO_THEATER;
 							if(Mdi != null && Mdi.TheaterGlobals.PPMobile_Dialog != null)
 							{ Mdi.TheaterGlobals.PPMobile_Dialog.Activate(); break; }
 							if (PPMobile_Dialog == null)
@@ -698,7 +700,7 @@ namespace EVVOZO
 					// EVVOZO_Dialog
 					case 8:
 					{
-						JKWARE_THEATER Mdi = this.MdiParent as JKWARE_THEATER;
+						ALMEZO_THEATER Mdi = this.MdiParent as ALMEZO_THEATER;
 						if(Mdi != null && Mdi.TheaterGlobals.PPMobile_Dialog != null)
 						{ Mdi.TheaterGlobals.PPMobile_Dialog.Activate(); break; }
 						if (PPMobile_Dialog == null)
@@ -767,7 +769,7 @@ namespace EVVOZO
 				BGlobals.Pause_Aussetzen = true;
 			}
 			// EVVOZO_Dialog
-			JKWARE_THEATER Mdi = this.MdiParent as JKWARE_THEATER;
+			ALMEZO_THEATER Mdi = this.MdiParent as ALMEZO_THEATER;
 			if(Mdi != null && Mdi.TheaterGlobals.PPMobile_Dialog != null && Mdi.TheaterGlobals.PPMobile_Dialog.Owner == this)
 				Mdi.TheaterGlobals.PPMobile_Dialog.Grafik_Init(true, false);
 		}//RaumgrafikMenueOnClick
@@ -804,7 +806,7 @@ namespace EVVOZO
 			EVVOZOGlobals.Showraum_zeichnen = 1;
 			BGlobals.Pause_Aussetzen = true;
 			// EVVOZO_Dialog
-			JKWARE_THEATER Mdi = this.MdiParent as JKWARE_THEATER;
+			ALMEZO_THEATER Mdi = this.MdiParent as ALMEZO_THEATER;
 			if(Mdi != null && Mdi.TheaterGlobals.PPMobile_Dialog != null && Mdi.TheaterGlobals.PPMobile_Dialog.Owner == this)
 				Mdi.TheaterGlobals.PPMobile_Dialog.Basis_Init(true, false);
 		}//RaumpositionMenueOnClick
@@ -980,7 +982,7 @@ namespace EVVOZO
 					EVVOZOGlobals.Umgebungslichtwert = (int)Lichtstaerke;
 					EVVOZOGlobals.neuer_Umgebungslichtwert = true;
 
-					JKWARE_THEATER Mdi = this.MdiParent as JKWARE_THEATER;
+					ALMEZO_THEATER Mdi = this.MdiParent as ALMEZO_THEATER;
 					if(Mdi != null && Mdi.TheaterGlobals.PPMobile_Dialog != null && Mdi.TheaterGlobals.PPMobile_Dialog.Owner == this)
 						Mdi.TheaterGlobals.PPMobile_Dialog.Grafik_Init(true, false);
 				}
