@@ -319,6 +319,9 @@ namespace Theater.Tests
                 {
                     Klick("BWR_BSSensor_CheckBox");
                     Assert.True(bs.HatEmpfaenger);
+                    bs.Melden(1, 0, 0);
+                    Assert.Equal(f.EVVOZOGlobals.KugelRect.Width / 4f, f.EVVOZOGlobals.Ballbewegung.X);
+                    Assert.True(UI.WartenBis(() => K<TextBox>("BWR_X_TextBox").Text == f.EVVOZOGlobals.Ballbewegung.X.ToString()), "direction shown");
                     Klick("BWR_BSSensor_CheckBox");
                     Assert.False(bs.HatEmpfaenger);
 
@@ -326,6 +329,8 @@ namespace Theater.Tests
                     Klick("Umgebungslicht_CheckBox");
                     Assert.True(f.EVVOZOGlobals.Lichtsensor_aktiv);
                     Assert.True(ls.HatEmpfaenger);
+                    ls.Melden(500);
+                    Assert.True(UI.WartenBis(() => f.EVVOZOGlobals.Umgebungslichtwert == 500));
                     Klick("Umgebungslicht_CheckBox");
                     Assert.False(ls.HatEmpfaenger);
                 }
