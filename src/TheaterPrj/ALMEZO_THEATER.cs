@@ -28,5 +28,6 @@ namespace TheaterPrj
         public int Cursor_Zustand;                          // Zählerstand der Cursoranzeige (Cursor.Show/Hide) der Programme
         public CL3D.ABLAUF_DIALOG CL3D_Ablauf_Dialog = null;
         public CL3D.DARSTELLUNG_DIALOG CL3D_Darstellung_Dialog = null;
+        public EVVOZO.PPMOBILE_DIALOG PPMobile_Dialog;
     }
 }
