@@ -354,6 +354,7 @@ namespace EVVOZO
             EVVOZO_Init = 0;
             Hintergrundfarbe = Color.Beige;
             Rotation = 4;
+            Raumumdrehungen = 4;
             Drehachse.X = Drehachse.Y = Drehachse.Z = 1;
             Objekt_Art = 7;
             Umgebungslichtwert = 100;

@@ -290,6 +290,8 @@ namespace EVVOZO
                     this.EVVOZOGlobals.KgGrFaktor = (int)kea.KeyCode - 48;
                     if (this.EVVOZOGlobals.KgGrFaktor == 0)
                         this.EVVOZOGlobals.KgGrFaktor = 10;
+                    this.EVVOZOGlobals.KgGrFaktor_Neu = 0xff;
+                    this.Groessen();
                     break;
                 case Keys.Enter:
                     break;
@@ -1216,6 +1218,7 @@ namespace EVVOZO
                 {
                     HrGrfik.DrawImage(this.HintergrundBitmap, this.EVVOZOGlobals.KugelRect.X, this.EVVOZOGlobals.KugelRect.Y);
                 }
+                HrGrfik.Dispose();
             }
             catch (Exception exception)
             {

@@ -761,7 +761,9 @@ namespace EVVOZO
 				&& BGlobals.Multimedia_Anzeige == false)
 			{
 				EVVOZOGlobals.Gr_Init |= 1;
+				ThreadSynchroStart();
 				EVVOZOProcs.Showraum(true, false);
+				ThreadSynchroEnde();
 			}
 			else
 			{
