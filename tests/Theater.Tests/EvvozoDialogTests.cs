@@ -25,7 +25,8 @@ namespace Theater.Tests
                 p.Show();
                 return p;
             });
-            Assert.True(UI.WartenBis(() => f.PPMobile?.EVVOZOKgVw?.First != null), "the animation does not run");
+            Assert.True(UI.WartenBis(() => f.PPMobile?.EVVOZOKgVw?.First != null), "the animation does not run"
+                + UI.Run(() => $" PPMobile={f.PPMobile != null} KgVw={f.PPMobile?.EVVOZOKgVw != null} Init={f.EVVOZOGlobals.EVVOZO_Init} Pen={f.EVVOZOGlobals.BlackPen != null} Pause={f.BGlobals.Pause} Visible={f.Visible} Anz={f.PPMobile?.EVVOZOKgVw?.Kugel_Anz} Kugelmax={f.EVVOZOGlobals.Kugelmax} Meldungen={string.Join("|", UI.Meldungen)}"));
             Oeffnen();
         }
 
