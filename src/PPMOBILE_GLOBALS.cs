@@ -191,6 +191,7 @@ namespace EVVOZO
                         KontextMenueItems[0].Checked = value;
                     }
                     if (Perpetuum_Mobile.MdiParent is TheaterPrj.ALMEZO_THEATER th) { if (th.TheaterGlobals.PPMobile_Dialog != null && th.TheaterGlobals.PPMobile_Dialog.Owner == Perpetuum_Mobile) { th.TheaterGlobals.PPMobile_Dialog.Basis_Init(true, true); } }
+                    else if (Perpetuum_Mobile.PPMobile_Dialog != null) { Perpetuum_Mobile.PPMobile_Dialog.Basis_Init(true, true); }
                 }
             }
         }
@@ -320,6 +321,7 @@ namespace EVVOZO
                     if (th.TheaterGlobals.PPMobile_Dialog != null && th.TheaterGlobals.PPMobile_Dialog.Owner == Perpetuum_Mobile) 
                     { th.TheaterGlobals.PPMobile_Dialog.Grafik2_Init(true, true); th.TheaterGlobals.PPMobile_Dialog.Programm_Init(true, false); } 
                 }
+                else if (Perpetuum_Mobile.PPMobile_Dialog != null) { Perpetuum_Mobile.PPMobile_Dialog.Grafik2_Init(true, true); Perpetuum_Mobile.PPMobile_Dialog.Programm_Init(true, false); }
                 if (BGlobals.GDIPlusClientSize.Width != 0)
                 {
                     Perpetuum_Mobile.EVVOZOProcs.Groessen();

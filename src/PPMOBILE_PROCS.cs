@@ -487,6 +487,11 @@ namespace EVVOZO
                 mdiParent.TheaterGlobals.PPMobile_Dialog.Grafik2_Init(true, false);
                 mdiParent.TheaterGlobals.PPMobile_Dialog.Basis2_Init(true, false);
             }
+            else if (this.EVVOZOGlobals.Perpetuum_Mobile.MdiParent == null && this.EVVOZOGlobals.Perpetuum_Mobile.PPMobile_Dialog != null)
+            {
+                this.EVVOZOGlobals.Perpetuum_Mobile.PPMobile_Dialog.Grafik2_Init(true, false);
+                this.EVVOZOGlobals.Perpetuum_Mobile.PPMobile_Dialog.Basis2_Init(true, false);
+            }
             this.EVVOZOGlobals.Kugelmax_Neu = this.EVVOZOGlobals.KgGrFaktor_Neu = this.EVVOZOGlobals.Raumfaktor_Neu = 0;
         }
         public void EVVOZO_Datei(bool EVVOZO_Laden, ref bool EVVOZODateiFehler)

@@ -774,6 +774,8 @@ namespace EVVOZO
 			ALMEZO_THEATER Mdi = this.MdiParent as ALMEZO_THEATER;
 			if(Mdi != null && Mdi.TheaterGlobals.PPMobile_Dialog != null && Mdi.TheaterGlobals.PPMobile_Dialog.Owner == this)
 				Mdi.TheaterGlobals.PPMobile_Dialog.Grafik_Init(true, false);
+			else if (Mdi == null && PPMobile_Dialog != null)
+				PPMobile_Dialog.Grafik_Init(true, false);
 		}//RaumgrafikMenueOnClick
 
 		// ------------------------------------------------------------------------
@@ -811,6 +813,8 @@ namespace EVVOZO
 			ALMEZO_THEATER Mdi = this.MdiParent as ALMEZO_THEATER;
 			if(Mdi != null && Mdi.TheaterGlobals.PPMobile_Dialog != null && Mdi.TheaterGlobals.PPMobile_Dialog.Owner == this)
 				Mdi.TheaterGlobals.PPMobile_Dialog.Basis_Init(true, false);
+			else if (Mdi == null && PPMobile_Dialog != null)
+				PPMobile_Dialog.Basis_Init(true, false);
 		}//RaumpositionMenueOnClick
 
 		// ------------------------------------------------------------------------
@@ -987,6 +991,8 @@ namespace EVVOZO
 					ALMEZO_THEATER Mdi = this.MdiParent as ALMEZO_THEATER;
 					if(Mdi != null && Mdi.TheaterGlobals.PPMobile_Dialog != null && Mdi.TheaterGlobals.PPMobile_Dialog.Owner == this)
 						Mdi.TheaterGlobals.PPMobile_Dialog.Grafik_Init(true, false);
+					else if (Mdi == null && PPMobile_Dialog != null)
+						PPMobile_Dialog.Grafik_Init(true, false);
 				}
 			}// try
 			catch (Exception ex)

@@ -242,6 +242,10 @@ namespace Theater.Tests
                 Klick(G(f).ProgrammMenueItems[4]);
                 Assert.True(UI.WartenBis(() => f.PPMobile_Dialog != null && f.PPMobile_Dialog.Visible));
                 var d = f.PPMobile_Dialog;
+                // menu changes show in the open dialog, standalone too
+                Klick(G(f).RaumgrafikMenueItems[4]);
+                var linien = (RadioButton)typeof(PPMOBILE_DIALOG).GetField("RGkeineRadioButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d);
+                Assert.True(UI.Run(() => linien.Checked), "Dialog zeigt die Raumgrafik nicht");
                 UI.Run(() => d.Close());
                 Assert.True(UI.WartenBis(() => f.PPMobile_Dialog == null));
                 Klick(G(f).KontextMenueItems[4]);
