@@ -368,7 +368,7 @@ namespace Theater.Tests
         [Fact]
         public void Laden_und_Speichern_von_evvozo_Dateien()
         {
-            string datei = Path.Combine(Path.GetTempPath(), "evvozo_test.evvozo");
+            string datei = Path.Combine(Dateiordner(), "evvozo_test.evvozo");
             File.Delete(datei);
             var f = Starten(testversion: false);
             try
@@ -391,7 +391,9 @@ namespace Theater.Tests
             finally { UI.Dialog = null; Schliessen(f); }
         }
 
-        /// <summary>Answers the program's Open/Save file dialog with the given file.</summary>
+        /// <summary>A folder of its own for the *.evvozo files of the tests (the file dialog lists it).</summary>
+        static string Dateiordner() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "evvozo_tests")).FullName;
+
         /// <summary>Answers the program's Open/Save file dialog (Mono's dialog form) as a user would: file name typed, Open/Save pressed.</summary>
         static bool Dateidialog(Form d, string datei)
         {
@@ -635,7 +637,7 @@ namespace Theater.Tests
         [Fact]
         public void Evvozo_Datei_Hin_und_zurueck()
         {
-            string datei = Path.Combine(Path.GetTempPath(), "evvozo_rund.evvozo");
+            string datei = Path.Combine(Dateiordner(), "evvozo_rund.evvozo");
             File.Delete(datei);
             var f = Starten(testversion: false);
             try
