@@ -290,6 +290,8 @@ namespace EVVOZO
                     this.EVVOZOGlobals.KgGrFaktor = (int)kea.KeyCode - 48;
                     if (this.EVVOZOGlobals.KgGrFaktor == 0)
                         this.EVVOZOGlobals.KgGrFaktor = 10;
+                    this.EVVOZOGlobals.KgGrFaktor_Neu = 0xff;
+                    this.Groessen();
                     break;
                 case Keys.Enter:
                     break;
@@ -484,6 +486,11 @@ namespace EVVOZO
             {
                 mdiParent.TheaterGlobals.PPMobile_Dialog.Grafik2_Init(true, false);
                 mdiParent.TheaterGlobals.PPMobile_Dialog.Basis2_Init(true, false);
+            }
+            else if (this.EVVOZOGlobals.Perpetuum_Mobile.MdiParent == null && this.EVVOZOGlobals.Perpetuum_Mobile.PPMobile_Dialog != null)
+            {
+                this.EVVOZOGlobals.Perpetuum_Mobile.PPMobile_Dialog.Grafik2_Init(true, false);
+                this.EVVOZOGlobals.Perpetuum_Mobile.PPMobile_Dialog.Basis2_Init(true, false);
             }
             this.EVVOZOGlobals.Kugelmax_Neu = this.EVVOZOGlobals.KgGrFaktor_Neu = this.EVVOZOGlobals.Raumfaktor_Neu = 0;
         }
@@ -1216,6 +1223,7 @@ namespace EVVOZO
                 {
                     HrGrfik.DrawImage(this.HintergrundBitmap, this.EVVOZOGlobals.KugelRect.X, this.EVVOZOGlobals.KugelRect.Y);
                 }
+                HrGrfik.Dispose();
             }
             catch (Exception exception)
             {
