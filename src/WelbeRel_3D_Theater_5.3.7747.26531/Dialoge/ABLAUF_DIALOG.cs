@@ -35,6 +35,7 @@ if (DialogToolTip == null)
 	{
 	tabControl1.SelectedIndex = CL3DGlobals.AblaufDialogSeite;
 	this.Icon = this.Owner.Icon;
+	this.Owner.FormClosed += (o, ea) => { if (!IsDisposed && Owner == o) Close(); };	// Mono schließt die Dialoge des Fensters nicht mit
 
 	DialogToolTip = new ToolTip();
 	DialogToolTip.AutoPopDelay = 5000;

@@ -57,7 +57,8 @@ namespace CL3D
 
 				if (DialogToolTip == null)
 				{
-					if (Owner != null) Icon = Owner.Icon;
+					Icon = Owner.Icon;
+					Owner.FormClosed += (o, ea) => { if (!IsDisposed && Owner == o) Close(); };   // Mono schließt die Dialoge des Fensters nicht mit
 					DialogToolTip = new ToolTip();
 					DialogToolTip.AutoPopDelay = 5000;
 					DialogToolTip.InitialDelay = 500;

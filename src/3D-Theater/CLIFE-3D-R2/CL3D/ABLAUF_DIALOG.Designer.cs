@@ -92,21 +92,21 @@ namespace CL3D
 			Gest_Speichern_Button = Neu<Button>(Gestalten_TabPage, 200, 8, 90, 24);
 			Gest_Laden_Button = Neu<Button>(Gestalten_TabPage, 294, 8, 90, 24);
 			Schrittweiten_GroupBox = Neu<GroupBox>(Gestalten_TabPage, 8, 78, 376, 84);
-			Gest_Leben_GroupBox = Neu<GroupBox>(Schrittweiten_GroupBox, 8, 16, 140, 56);
+			Gest_Leben_GroupBox = Neu<GroupBox>(Schrittweiten_GroupBox, 8, 16, 136, 56);
 			Gest_Leben_TextBox = Neu<TextBox>(Gest_Leben_GroupBox, 8, 22, 100, 20);
 			Gest_Leben_ScrollBar = Rollbalken(Gest_Leben_GroupBox, 112, 21, -1, 134217728);
-			Gest_Neue_GroupBox = Neu<GroupBox>(Schrittweiten_GroupBox, 154, 16, 140, 56);
+			Gest_Neue_GroupBox = Neu<GroupBox>(Schrittweiten_GroupBox, 148, 16, 136, 56);
 			Gest_Neue_TextBox = Neu<TextBox>(Gest_Neue_GroupBox, 8, 22, 100, 20);
 			Gest_Neue_ScrollBar = Rollbalken(Gest_Neue_GroupBox, 112, 21, -1, 67108864);
-			Gest_zufaellig_CheckBox = Neu<CheckBox>(Schrittweiten_GroupBox, 300, 36, 72, 20);
+			Gest_zufaellig_CheckBox = Neu<CheckBox>(Schrittweiten_GroupBox, 290, 36, 84, 20);
 			Generation_GroupBox = Neu<GroupBox>(Gestalten_TabPage, 8, 168, 376, 84);
-			Gest_Wechsel_GroupBox = Neu<GroupBox>(Generation_GroupBox, 8, 16, 140, 56);
+			Gest_Wechsel_GroupBox = Neu<GroupBox>(Generation_GroupBox, 8, 16, 136, 56);
 			Gest_Wechsel_TextBox = Neu<TextBox>(Gest_Wechsel_GroupBox, 8, 22, 100, 20);
 			Gest_Wechsel_ScrollBar = Rollbalken(Gest_Wechsel_GroupBox, 112, 21, 0, 100000);
-			Gest_Ende_GroupBox = Neu<GroupBox>(Generation_GroupBox, 154, 16, 140, 56);
+			Gest_Ende_GroupBox = Neu<GroupBox>(Generation_GroupBox, 148, 16, 136, 56);
 			Gest_Ende_TextBox = Neu<TextBox>(Gest_Ende_GroupBox, 8, 22, 100, 20);
 			Gest_Ende_ScrollBar = Rollbalken(Gest_Ende_GroupBox, 112, 21, 0, 100000);
-			Gest_Nachfrage_CheckBox = Neu<CheckBox>(Generation_GroupBox, 300, 36, 72, 20);
+			Gest_Nachfrage_CheckBox = Neu<CheckBox>(Generation_GroupBox, 290, 36, 84, 20);
 
 			// Suchen
 			Farbtiefe_Suchen_GroupBox = Neu<GroupBox>(Suchen_TabPage, 8, 8, 376, 60);

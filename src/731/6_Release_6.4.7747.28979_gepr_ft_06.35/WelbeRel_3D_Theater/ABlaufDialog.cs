@@ -458,6 +458,7 @@ namespace CL3D
               if (t != null)
                 if (t.TheaterGlobals.CL3D_Darstellung_Dialog != null)
                   t.TheaterGlobals.CL3D_Darstellung_Dialog.Farben_Init(true, false);
+              if (t == null && CL3DGlobals.Color3DLIFE.Darstellung_Dialog != null) CL3DGlobals.Color3DLIFE.Darstellung_Dialog.Farben_Init(true, false);
             }
             else
             {

@@ -115,7 +115,7 @@ namespace CL3D
 		{
 			// aus ComboBox
 			if(GenerationenInit) return; 
-			if(CL3DGlobals.RRIndex==Rechenregel_ComboBox.SelectedIndex) return;
+			if(CL3DGlobals.RRIndex==Rechenregel_ComboBox.SelectedIndex || Rechenregel_ComboBox.SelectedIndex<0) return;
 
 			BGlobals.BPrj.ThreadSynchroStart();
 			var RRAlpha_neu = Rechenregel_ComboBox.SelectedItem.ToString();
