@@ -35,7 +35,7 @@ namespace CL3D
 			{
 				if (BGlobals.BitmapGrafik == null || BGlobals.BasisBitmap == null || CL.MatrixX == null) { CL3DGlobals.Ausgabezwang = false; CL3DGlobals.Aktion = CL3DGlobals.AktGen ? 4 : 1; Ausg_Aktion = 2; return; }
 
-				bool Neustart = CL3DGlobals.Ausgabezwang || CL3DGlobals.Gr_Init != 0 || Ebenen_Folge < 0;
+				bool Neustart = CL3DGlobals.Ausgabezwang || CL3DGlobals.Gr_Init != 0 || CL3DGlobals.neuer_Umgebungslichtwert || Ebenen_Folge < 0;
 
 				// Schrittweite: nur jede n-te Generation ausgeben (Aktion 3 = ohne Wartezeit weiterrechnen)
 				if (Neustart && !CL3DGlobals.Ausgabezwang && !CL3DGlobals.AktGen && CL3DGlobals.Schrittweite > 1 && ++Schrittzaehler < CL3DGlobals.Schrittweite)
@@ -49,6 +49,7 @@ namespace CL3D
 				{
 					Schrittzaehler = 0;
 					CL3DGlobals.Gr_Init = 0;
+					CL3DGlobals.neuer_Umgebungslichtwert = false;
 					if (CL3DGlobals.Generation == 0) Array.Clear(Palettenfarben, 0, Palettenfarben.Length);
 					Ebenenliste();
 					Ebenen_Folge = 0;
@@ -176,6 +177,10 @@ namespace CL3D
 				ZStart = Math.Max(ZStart, CL.EbZ); ZEnde = Math.Min(ZEnde, CL.LbZ);
 			}
 
+			System.Collections.Generic.Dictionary<long, int[]> Mischung = null;
+			if (CL3DGlobals.Dezimaler_Z_d && CL3DGlobals.ZPGr <= 4 && CL3DGlobals.Zellen_d < (CL3DGlobals.Farbmischung != 0 ? 4f : 3f))
+				Mischung = new System.Collections.Generic.Dictionary<long, int[]>();
+
 			for (int Zeile = ZStart; Zeile <= ZEnde; Zeile++)
 			{
 				int Index = Zeile * Spalten + SpStart;
@@ -199,10 +204,30 @@ namespace CL3D
 					Color Farbwert;
 					short FarbIndex;
 					Zellenfarbe(Inhalt, out Farbwert, out FarbIndex);
+					Point P = new Point((int)x, (int)y);
+					if (Mischung != null)
+					{
+						// dezimaler Durchmesser: überlagerte Zellen werden gemittelt (Palettenindex oder wahre Farbe)
+						long Schluessel = ((long)P.X << 32) | (uint)P.Y;
+						int[] m;
+						if (!Mischung.TryGetValue(Schluessel, out m)) { m = new int[6]; Mischung[Schluessel] = m; }
+						m[0] += FarbIndex; m[1] += Farbwert.R; m[2] += Farbwert.G; m[3] += Farbwert.B; m[4]++; m[5] = Nachbarn;
+						continue;
+					}
 					Zellenausgabe(CL3DGlobals.Zellenausgabemodus, BGlobals.BitmapGrafik, BGlobals.BasisBitmap, Nachbarn,
-						new Point((int)x, (int)y), ZPGr_Ausg, Zd_Ausg, true, Farbwert, false);
+						P, ZPGr_Ausg, Zd_Ausg, true, Farbwert, false);
 				}
 			}
+
+			if (Mischung != null)
+				foreach (var Feld in Mischung)
+				{
+					int[] m = Feld.Value;
+					Color Farbwert = CL3DGlobals.Farbmischung != 0 && CL3DGlobals.Zellen_d < 4f
+						? Color.FromArgb(m[1] / m[4], m[2] / m[4], m[3] / m[4]) : CL3DGlobals.ZellenPal[m[0] / m[4]];
+					Zellenausgabe(CL3DGlobals.Zellenausgabemodus, BGlobals.BitmapGrafik, BGlobals.BasisBitmap, m[5],
+						new Point((int)(Feld.Key >> 32), (int)(uint)Feld.Key), ZPGr_Ausg, Zd_Ausg, true, Farbwert, false);
+				}
 
 			if (CL3DGlobals.Grafikmodus == 204)
 				using (Pen Trennlinie = new Pen(CL3DGlobals.ZellenPal[3]))

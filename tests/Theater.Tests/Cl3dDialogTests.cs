@@ -406,6 +406,19 @@ namespace Theater.Tests
 					Assert.Equal(4, G.Aktion);
 					Assert.Equal(G.ZellenPal[3].ToArgb(), p.BGlobals.BasisBitmap.GetPixel(4 * 5 + 2, 1 * 5 + 2).ToArgb());
 					Assert.Equal(G.ZellenPal[0].ToArgb(), p.BGlobals.BasisBitmap.GetPixel(2 * 5 + 2, 3 * 5 + 2).ToArgb());
+					G.AktGen = false;
+
+					// dezimaler Durchmesser 0,5: zwei Zellen auf einem Pixel werden gemittelt
+					Zellen_setzen(p, (5, x0 + 2, y0 + 2), (5, x0 + 3, y0 + 2));
+					L.MatrixX[5, (y0 + 2) * L.MatrixSpalten + x0 + 3] |= 2 << 8;   // Palettenindex 2
+					G.Dezimaler_Z_d = true; G.Zellen_d = 0.5f; G.ZPGr = 1; G.Schrittweite = 1; G.Ebenen_Darstellung = 1; G.Ebenen_Schrittweite = 0;
+					L.AusgabeEbene = 6; G.Ausgabezwang = true;
+					L.Ausgabe();
+					Assert.Equal(G.ZellenPal[4].ToArgb(), p.BGlobals.BasisBitmap.GetPixel(1, 1).ToArgb());   // Mittel der Indizes 3 und 5
+					G.Farbmischung = 1; G.Ausgabezwang = true;              // wahre Farben: Mittel der Farbwerte
+					L.Ausgabe();
+					Color a = G.ZellenPal[3], b = G.ZellenPal[5];
+					Assert.Equal(Color.FromArgb((a.R + b.R) / 2, (a.G + b.G) / 2, (a.B + b.B) / 2).ToArgb(), p.BGlobals.BasisBitmap.GetPixel(1, 1).ToArgb());
 				});
 			}
 			finally { Beenden(p); }
