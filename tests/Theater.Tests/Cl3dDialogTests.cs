@@ -211,6 +211,22 @@ namespace Theater.Tests
 			finally { Beenden(p); }
 		}
 
+		[Fact]
+		public void Dialoge_ohne_Theater_schliessen_mit_ihrem_Fenster()
+		{
+			var p = Starten();
+			var a = Ablauf(p);
+			var d = Darstellung(p);
+			Klick(Ctl<Button>(a, "OK"));                                      // OK ohne Theater: nur dieses Fenster
+			Assert.True(UI.WartenBis(() => a.IsDisposed && p.Ablauf_Dialog == null));
+			Assert.False(p.CL3DGlobals.Ablaufdialog_Init);
+			a = Ablauf(p);
+			Beenden(p);
+			UI.Warten(1500);                                                  // ein Sekundentakt des Ablaufdialogs
+			Assert.True(UI.Run(() => a.IsDisposed && d.IsDisposed));
+			Assert.Empty(Meldungen());
+		}
+
 		// ---- Darstellung dialog ----
 		[Fact]
 		public void Darstellung_Zellengroesse_nach_den_Durchmessertabellen()
