@@ -128,7 +128,8 @@ namespace CL3D
 			if (CL3DGlobals.Sound_Bewegung) ZuhoererPos = Ruhe; else SoundPos = Ruhe;
 			CL.Neue_Positionen = true;
 
-			// Klanggrafik mit Leerfeldpunkt: die Leerfelder der Ebene als Punkte (ab Zellengröße 3)
+			// Klanggrafik: die Ebene erscheint Zelle für Zelle mit dem Klang; mit Leerfeldpunkt die Leerfelder als Punkte (ab Zellengröße 3)
+			if (CL3DGlobals.Klanggrafik && BGlobals.GDIPlus != null) BGlobals.GDIPlus.Clear(CL3DGlobals.ZellenPal[0]);
 			if (CL3DGlobals.Klanggrafik && CL3DGlobals.Leerfeldpunkt && CL3DGlobals.ZPGr >= 3 && BGlobals.GDIPlus != null && CL.MatrixX != null)
 				using (Brush Punkt = new SolidBrush(CL3DGlobals.ZellenPal[3]))
 					for (int y = 0; y < CL3DGlobals.FensterGr.Y && CL3DGlobals.MatrAusgNp.Y - 1 + y < CL.MatrixZeilen; y++)
