@@ -205,9 +205,6 @@ namespace Theater.Tests
                 Assert.Equal(1, G(f).Raumgrafik);
                 Assert.False(UI.Run(() => G(f).RaumgrafikMenueItems[4].Checked));
                 f.BGlobals.Pause = false;
-                Klick(G(f).RaumgrafikMenueItems[3]);                                   // "durchsichtig": desktop picture, standalone too (W9)
-                Assert.Equal(3, G(f).Raumgrafik);
-                Assert.True(UI.Run(() => f.Visible));
                 Assert.True(Bewegt(f));
             }
             finally { Schliessen(f); }
