@@ -199,6 +199,10 @@ namespace Theater.Tests
 				Assert.Equal(5, G.ClSoundsFocusNr);
 				UI.Run(() => Ctl<TrackBar>(d, "Lautstaerke_TrackBar").Value = -15);
 				Assert.Equal(-150, G.ClSoundsLautstaerke[4]);
+				UI.Run(() => Ctl<TrackBar>(d, "Lautstaerke_TrackBar").Value = -5);
+				Assert.Equal(-50, G.ClSoundsLautstaerke[4]);
+				UI.Run(() => Ctl<TrackBar>(d, "Lautstaerke_TrackBar").Value = -50);   // Schieberwert gleich altem Lautstärkewert
+				Assert.Equal(-1000, G.ClSoundsLautstaerke[4]);
 				Klick(Ctl<CheckBox>(d, "Sound_1_CheckBox"));
 				Assert.Equal(16, G.ClSounds);
 

@@ -411,16 +411,16 @@ if (Text_Init)
 	AufrufeGroupBox.Text = AD_Texte.ProgrammDlg_Texte[userlang, 1, 0];
 	DialogToolTip.SetToolTip(AufrufeLabel, AD_Texte.ProgrammDlg_Texte[userlang, 1, 1]);
 	EbenenGroupBox.Text = AD_Texte.ProgrammDlg_Texte[userlang, 2, 0];
-	DialogToolTip.SetToolTip(EbenenLabel, AD_Texte.ProgrammDlg_Texte[helplang, 2, 1]);
+	DialogToolTip.SetToolTip(EbenenLabel, AD_Texte.ProgrammDlg_Texte[userlang, 2, 1]);
 	SpeicherbedarfGroupBox.Text =  AD_Texte.ProgrammDlg_Texte[userlang, 3, 0];
-	DialogToolTip.SetToolTip(SpeicherbedarfLabel, AD_Texte.ProgrammDlg_Texte[helplang, 3, 1]);
+	DialogToolTip.SetToolTip(SpeicherbedarfLabel, AD_Texte.ProgrammDlg_Texte[userlang, 3, 1]);
 
 	CLifeTheaterGroupBox.Text = AD_Texte.ProgrammDlg_Texte[userlang, 4, 0];
-	DialogToolTip.SetToolTip(CLifeTheaterGroupBox, AD_Texte.ProgrammDlg_Texte[helplang, 4, 1]);
+	DialogToolTip.SetToolTip(CLifeTheaterGroupBox, AD_Texte.ProgrammDlg_Texte[userlang, 4, 1]);
 	CLTheater_EbenenGroupBox.Text = AD_Texte.ProgrammDlg_Texte[userlang, 5, 0];
-	DialogToolTip.SetToolTip(CLTheater_EbenenLabel, AD_Texte.ProgrammDlg_Texte[helplang, 5, 1]);
+	DialogToolTip.SetToolTip(CLTheater_EbenenLabel, AD_Texte.ProgrammDlg_Texte[userlang, 5, 1]);
 	CLTheater_SpeicherbedarfGroupBox.Text =  AD_Texte.ProgrammDlg_Texte[userlang, 6, 0];
-	DialogToolTip.SetToolTip(CLTheater_SpeicherbedarfLabel, AD_Texte.ProgrammDlg_Texte[helplang, 6, 1]);
+	DialogToolTip.SetToolTip(CLTheater_SpeicherbedarfLabel, AD_Texte.ProgrammDlg_Texte[userlang, 6, 1]);
 
 	InfoButton.Text =  AD_Texte.ProgrammDlg_Texte[userlang, 7, 0];
 	DialogToolTip.SetToolTip(InfoButton, AD_Texte.ProgrammDlg_Texte[userlang, 7, 1]);

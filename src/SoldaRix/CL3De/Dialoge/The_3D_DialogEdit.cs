@@ -356,7 +356,7 @@ namespace CL3D {
 
 			#region Sounds-ValueChanged
 			private void Lautstaerke_TrackBar_ValueChanged(object sender, System.EventArgs e) {
-				if (SoundsInit || CL3DGlobals.ClSoundsLautstaerke[CL3DGlobals.ClSoundsFocusNr-1] == Lautstaerke_TrackBar.Value)
+				if (SoundsInit || CL3DGlobals.ClSoundsLautstaerke[CL3DGlobals.ClSoundsFocusNr-1] == Lautstaerke_Variable(Lautstaerke_TrackBar.Value))
 					return;
 
 				CL3DGlobals.ClSoundsLautstaerke[CL3DGlobals.ClSoundsFocusNr-1] = Lautstaerke_Variable(Lautstaerke_TrackBar.Value);
