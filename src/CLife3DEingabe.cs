@@ -425,9 +425,8 @@ namespace CL3D
 				CL3DGlobals.GenNull = CL3DGlobals.HzGenNull = false;
 				CL3DGlobals.AktGen = true;
 
-				if (CL3DGlobals.Color3DLIFE.MdiParent is ALMEZO_THEATER theater &&
-					theater.TheaterGlobals.CL3D_Ablauf_Dialog != null && theater.TheaterGlobals.CL3D_Ablauf_Dialog.Owner == CL3DGlobals.Color3DLIFE) {
-					theater.TheaterGlobals.CL3D_Ablauf_Dialog.Gestalten_Init(true, false);
+				if (CL3DGlobals.Ablauf_Dlg != null && CL3DGlobals.Ablauf_Dlg.Owner == CL3DGlobals.Color3DLIFE) {
+					CL3DGlobals.Ablauf_Dlg.Gestalten_Init(true, false);
 				}
 
 				SystemSounds.Question.Play();

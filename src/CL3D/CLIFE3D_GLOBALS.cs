@@ -3,6 +3,7 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using zenraTra;                                                                   // Bezugsprojekt Grundbibliothek (BASIS_GLOBALS)
+using TheaterPrj;
 
 namespace CL3D
 {
@@ -47,6 +48,9 @@ namespace CL3D
         public int AblaufDialogSeite;
         public bool Ablaufdialog_Init;
         public bool Darstellungdialog_Init;
+        /// <summary>Dialoge dieses Fensters: im Theater die gemeinsamen (TheaterGlobals), allein die eigenen des Fensters</summary>
+        public ABLAUF_DIALOG Ablauf_Dlg { get { return (Color3DLIFE.MdiParent as ALMEZO_THEATER)?.TheaterGlobals.CL3D_Ablauf_Dialog ?? Color3DLIFE.Ablauf_Dialog; } }
+        public DARSTELLUNG_DIALOG Darstellung_Dlg { get { return (Color3DLIFE.MdiParent as ALMEZO_THEATER)?.TheaterGlobals.CL3D_Darstellung_Dialog ?? Color3DLIFE.Darstellung_Dialog; } }
         #endregion
 
         #region Ablaufzustand

@@ -632,9 +632,8 @@ namespace CL3D
                 }
                 StatusBarText_Init(false);
 
-                if (Laden && CL3DGlobals.Color3DLIFE.MdiParent is ALMEZO_THEATER theater && theater.TheaterGlobals.CL3D_Ablauf_Dialog != null
-                    && theater.TheaterGlobals.CL3D_Ablauf_Dialog.Owner == CL3DGlobals.Color3DLIFE)
-                    theater.TheaterGlobals.CL3D_Ablauf_Dialog.Generationen_Init(true, false);
+                if (Laden && CL3DGlobals.Ablauf_Dlg != null && CL3DGlobals.Ablauf_Dlg.Owner == CL3DGlobals.Color3DLIFE)
+                    CL3DGlobals.Ablauf_Dlg.Generationen_Init(true, false);
             }
             catch (Exception e)
             {
@@ -842,11 +841,10 @@ namespace CL3D
                     {
                         BPrj.ThreadSynchroEnde();
                     }
-                    if (G.Color3DLIFE.MdiParent is ALMEZO_THEATER theater && theater.TheaterGlobals.CL3D_Ablauf_Dialog != null
-                        && theater.TheaterGlobals.CL3D_Ablauf_Dialog.Owner == G.Color3DLIFE)
+                    if (G.Ablauf_Dlg != null && G.Ablauf_Dlg.Owner == G.Color3DLIFE)
                     {
-                        theater.TheaterGlobals.CL3D_Ablauf_Dialog.Klang_Init(true, false);
-                        theater.TheaterGlobals.CL3D_Ablauf_Dialog.Sounds_Init(true, false);
+                        G.Ablauf_Dlg.Klang_Init(true, false);
+                        G.Ablauf_Dlg.Sounds_Init(true, false);
                     }
                 }
                 else

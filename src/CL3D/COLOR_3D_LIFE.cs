@@ -536,19 +536,19 @@ namespace CL3D
                     MainMenuStrip = BasisHauptMenue;
                 }
 
-                if (MdiParent is ALMEZO_THEATER theater && theater.TheaterGlobals.CL3D_Darstellung_Dialog != null)
+                if (CL3DGlobals.Darstellung_Dlg != null)
                 {
-                    if (theater.TheaterGlobals.CL3D_Darstellung_Dialog.Owner == (Form)this)
+                    if (CL3DGlobals.Darstellung_Dlg.Owner == (Form)this)
                     {
-                        theater.TheaterGlobals.CL3D_Darstellung_Dialog.LoadHandler(null, EventArgs.Empty);
+                        CL3DGlobals.Darstellung_Dlg.LoadHandler(null, EventArgs.Empty);
                     }
                 }
 
-                if (MdiParent is ALMEZO_THEATER theater2 && theater2.TheaterGlobals.CL3D_Ablauf_Dialog != null)
+                if (CL3DGlobals.Ablauf_Dlg != null)
                 {
-                    if (theater2.TheaterGlobals.CL3D_Ablauf_Dialog.Owner == (Form)this)
+                    if (CL3DGlobals.Ablauf_Dlg.Owner == (Form)this)
                     {
-                        theater2.TheaterGlobals.CL3D_Ablauf_Dialog.LoadHandler(null, EventArgs.Empty);
+                        CL3DGlobals.Ablauf_Dlg.LoadHandler(null, EventArgs.Empty);
                     }
                 }
             }
@@ -646,9 +646,9 @@ namespace CL3D
 
         private void CLife3DTimer_Proc(object obj, EventArgs ea)
         {
-            if (CL3DGlobals.Color3DLIFE.MdiParent is ALMEZO_THEATER theater && theater.TheaterGlobals.CL3D_Ablauf_Dialog != null)
+            if (CL3DGlobals.Ablauf_Dlg != null)
             {
-                if (theater.TheaterGlobals.CL3D_Ablauf_Dialog.Owner == CL3DGlobals.Color3DLIFE)
+                if (CL3DGlobals.Ablauf_Dlg.Owner == CL3DGlobals.Color3DLIFE)
                 {
                     int anz = 0;
                     foreach (bool b in CLife3D.Palettenfarben)
@@ -658,34 +658,34 @@ namespace CL3D
                     }
                     anz = (anz * 100) / CL3DGlobals.Farbanzahl;
 
-                    theater.TheaterGlobals.CL3D_Ablauf_Dialog.Farbtiefe_Suchen_Label.Text = anz.ToString() + "%";
+                    CL3DGlobals.Ablauf_Dlg.Farbtiefe_Suchen_Label.Text = anz.ToString() + "%";
                 }
             }
 
-            if (CL3DGlobals.Color3DLIFE.MdiParent is ALMEZO_THEATER theater2 && theater2.TheaterGlobals.CL3D_Ablauf_Dialog != null)
+            if (CL3DGlobals.Ablauf_Dlg != null)
             {
-                if (theater2.TheaterGlobals.CL3D_Ablauf_Dialog.Owner == CL3DGlobals.Color3DLIFE)
+                if (CL3DGlobals.Ablauf_Dlg.Owner == CL3DGlobals.Color3DLIFE)
                 {
                     if (CLife3D.Neuer_Klangtakt)
                     {
-                        theater2.TheaterGlobals.CL3D_Ablauf_Dialog.Zellen_s_Ausgabelabel.Text = CLife3D.Klangtakt.ToString();
+                        CL3DGlobals.Ablauf_Dlg.Zellen_s_Ausgabelabel.Text = CLife3D.Klangtakt.ToString();
                         CLife3D.Neuer_Klangtakt = false;
                     }
                 }
             }
 
-            if (CL3DGlobals.Color3DLIFE.MdiParent is ALMEZO_THEATER theater3 && theater3.TheaterGlobals.CL3D_Darstellung_Dialog != null)
+            if (CL3DGlobals.Darstellung_Dlg != null)
             {
-                if (theater3.TheaterGlobals.CL3D_Darstellung_Dialog.Owner == CL3DGlobals.Color3DLIFE)
+                if (CL3DGlobals.Darstellung_Dlg.Owner == CL3DGlobals.Color3DLIFE)
                 {
                     if (CLife3D.Neue_Positionen)
                     {
-                        theater3.TheaterGlobals.CL3D_Darstellung_Dialog.Sounds_X_Label.Text = CLife3D.SoundPos.X.ToString();
-                        theater3.TheaterGlobals.CL3D_Darstellung_Dialog.Sounds_Y_Label.Text = CLife3D.SoundPos.Y.ToString();
-                        theater3.TheaterGlobals.CL3D_Darstellung_Dialog.Sounds_Z_Label.Text = CLife3D.SoundPos.Z.ToString();
-                        theater3.TheaterGlobals.CL3D_Darstellung_Dialog.Zuhörer_X_Label.Text = CLife3D.ZuhoererPos.X.ToString();
-                        theater3.TheaterGlobals.CL3D_Darstellung_Dialog.Zuhörer_Y_Label.Text = CLife3D.ZuhoererPos.Y.ToString();
-                        theater3.TheaterGlobals.CL3D_Darstellung_Dialog.Zuhörer_Z_Label.Text = CLife3D.ZuhoererPos.Z.ToString();
+                        CL3DGlobals.Darstellung_Dlg.Sounds_X_Label.Text = CLife3D.SoundPos.X.ToString();
+                        CL3DGlobals.Darstellung_Dlg.Sounds_Y_Label.Text = CLife3D.SoundPos.Y.ToString();
+                        CL3DGlobals.Darstellung_Dlg.Sounds_Z_Label.Text = CLife3D.SoundPos.Z.ToString();
+                        CL3DGlobals.Darstellung_Dlg.Zuhörer_X_Label.Text = CLife3D.ZuhoererPos.X.ToString();
+                        CL3DGlobals.Darstellung_Dlg.Zuhörer_Y_Label.Text = CLife3D.ZuhoererPos.Y.ToString();
+                        CL3DGlobals.Darstellung_Dlg.Zuhörer_Z_Label.Text = CLife3D.ZuhoererPos.Z.ToString();
 
                         CLife3D.Neue_Positionen = false;
                     }
@@ -1375,11 +1375,11 @@ namespace CL3D
                         BGlobals.FormPanel.Cursor = System.Windows.Forms.Cursors.Cross;
                         CL3DGlobals.ZPGrvar = true;
                         CL3DGlobals.Ausgabezwang = true;
-                        if (theater != null && theater.TheaterGlobals.CL3D_Darstellung_Dialog != null)
+                        if (CL3DGlobals.Darstellung_Dlg != null)
                         {
-                            if (theater.TheaterGlobals.CL3D_Darstellung_Dialog.Owner == (Form)this)
+                            if (CL3DGlobals.Darstellung_Dlg.Owner == (Form)this)
                             {
-                                theater.TheaterGlobals.CL3D_Darstellung_Dialog.Grafik_Init(true, false);
+                                CL3DGlobals.Darstellung_Dlg.Grafik_Init(true, false);
                             }
                         }
                         break;
@@ -1565,11 +1565,11 @@ namespace CL3D
                         BGlobals.FormPanel.Cursor = System.Windows.Forms.Cursors.Cross;
                         CL3DGlobals.ZPGrvar = true;
                         CL3DGlobals.Ausgabezwang = true;
-                        if (theater != null && theater.TheaterGlobals.CL3D_Darstellung_Dialog != null)
+                        if (CL3DGlobals.Darstellung_Dlg != null)
                         {
-                            if (theater.TheaterGlobals.CL3D_Darstellung_Dialog.Owner == (Form)this)
+                            if (CL3DGlobals.Darstellung_Dlg.Owner == (Form)this)
                             {
-                                theater.TheaterGlobals.CL3D_Darstellung_Dialog.Grafik_Init(true, false);
+                                CL3DGlobals.Darstellung_Dlg.Grafik_Init(true, false);
                             }
                         }
                         break;
@@ -1824,11 +1824,11 @@ namespace CL3D
                     CL3DGlobals.Umgebungslichtwert = (int)Lichtstaerke;
                     CL3DGlobals.neuer_Umgebungslichtwert = true;
 
-                    if (MdiParent is ALMEZO_THEATER theater && theater.TheaterGlobals.CL3D_Darstellung_Dialog != null)
+                    if (CL3DGlobals.Darstellung_Dlg != null)
                     {
-                        if (theater.TheaterGlobals.CL3D_Darstellung_Dialog.Owner == (Form)this)
+                        if (CL3DGlobals.Darstellung_Dlg.Owner == (Form)this)
                         {
-                            theater.TheaterGlobals.CL3D_Darstellung_Dialog.Grafik_3D_Init(true, false);
+                            CL3DGlobals.Darstellung_Dlg.Grafik_3D_Init(true, false);
                         }
                     }
                 }

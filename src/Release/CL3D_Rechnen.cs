@@ -319,17 +319,17 @@ namespace CL3D
             {
                 CL3DGlobals.Schrw_Leben = 1;
                 SystemSounds.Beep.Play();
-                if (theater != null && theater.TheaterGlobals.CL3D_Ablauf_Dialog != null)
-                    if (theater.TheaterGlobals.CL3D_Ablauf_Dialog.Owner == CL3DGlobals.Color3DLIFE)
-                        theater.TheaterGlobals.CL3D_Ablauf_Dialog.Gestalten_Init(true, false);
+                if (CL3DGlobals.Ablauf_Dlg != null)
+                    if (CL3DGlobals.Ablauf_Dlg.Owner == CL3DGlobals.Color3DLIFE)
+                        CL3DGlobals.Ablauf_Dlg.Gestalten_Init(true, false);
             }
             if (CL3DGlobals.Schrw_Neue <= 0 || CL3DGlobals.Schrw_Neue < CL3DGlobals.Schrw_Leben || CL3DGlobals.Schrw_Neue > 25)
             {
                 CL3DGlobals.Schrw_Neue = 25;
                 SystemSounds.Beep.Play();
-                if (theater != null && theater.TheaterGlobals.CL3D_Ablauf_Dialog != null)
-                    if (theater.TheaterGlobals.CL3D_Ablauf_Dialog.Owner == CL3DGlobals.Color3DLIFE)
-                        theater.TheaterGlobals.CL3D_Ablauf_Dialog.Gestalten_Init(true, false);
+                if (CL3DGlobals.Ablauf_Dlg != null)
+                    if (CL3DGlobals.Ablauf_Dlg.Owner == CL3DGlobals.Color3DLIFE)
+                        CL3DGlobals.Ablauf_Dlg.Gestalten_Init(true, false);
             }
             if (CL3DGlobals.Schrw_Zufall)
                 CL3DGlobals.RRIndex = BGlobals.rand.Next(CL3DGlobals.Schrw_Neue - CL3DGlobals.Schrw_Leben + 1) + CL3DGlobals.Schrw_Leben - 1;
@@ -342,9 +342,9 @@ namespace CL3D
             RRText.Remove(0, RRText.Length);  //clear is not supported in CF
             RRText.Insert(0, CL3DGlobals.RRAdr[CL3DGlobals.RRIndex].ToString());
             if (CL3DGlobals.Color3DLIFE.CL3DProcs.RREingUmw(ref CL3DGlobals.RRLeben, ref CL3DGlobals.RRNeue, RRText.ToString()) == true)
-                if (theater != null && theater.TheaterGlobals.CL3D_Ablauf_Dialog != null)
-                    if (theater.TheaterGlobals.CL3D_Ablauf_Dialog.Owner == CL3DGlobals.Color3DLIFE)
-                        theater.TheaterGlobals.CL3D_Ablauf_Dialog.Generationen_Init(true, false);
+                if (CL3DGlobals.Ablauf_Dlg != null)
+                    if (CL3DGlobals.Ablauf_Dlg.Owner == CL3DGlobals.Color3DLIFE)
+                        CL3DGlobals.Ablauf_Dlg.Generationen_Init(true, false);
         }
 
         private void RRausGenDatei()
@@ -431,9 +431,9 @@ namespace CL3D
                 MessageBox.Show(CLIFE3D_TEXTE.MessageBoxTexte[BGlobals.User_Language - 1, 8], Titel, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             ALMEZO_THEATER theater = this.CL3DGlobals.Color3DLIFE.MdiParent as ALMEZO_THEATER;
-            if (theater != null && theater.TheaterGlobals.CL3D_Ablauf_Dialog != null)
-                if (theater.TheaterGlobals.CL3D_Ablauf_Dialog.Owner == CL3DGlobals.Color3DLIFE)
-                    theater.TheaterGlobals.CL3D_Ablauf_Dialog.Generationen_Init(true, false);
+            if (CL3DGlobals.Ablauf_Dlg != null)
+                if (CL3DGlobals.Ablauf_Dlg.Owner == CL3DGlobals.Color3DLIFE)
+                    CL3DGlobals.Ablauf_Dlg.Generationen_Init(true, false);
         }
 
         private void RRStringUmw(StringBuilder RRText_Param, int RRBits)

@@ -109,11 +109,10 @@ namespace CL3D
                 if (CL3DGlobals.Zellen_d != HzZellen_d)
                 {
                     Thea = CL3DGlobals.Color3DLIFE.MdiParent as ALMEZO_THEATER;
-                    if (Thea != null)
-                        if (Thea.TheaterGlobals.CL3D_Darstellung_Dialog != null)
-                            if (Thea.TheaterGlobals.CL3D_Darstellung_Dialog.Owner == CL3DGlobals.Color3DLIFE)
+                    if (CL3DGlobals.Darstellung_Dlg != null)
+                            if (CL3DGlobals.Darstellung_Dlg.Owner == CL3DGlobals.Color3DLIFE)
                             {
-                                Thea.TheaterGlobals.CL3D_Darstellung_Dialog.Grafik_Init(true, false);
+                                CL3DGlobals.Darstellung_Dlg.Grafik_Init(true, false);
                                 HzZellen_d = CL3DGlobals.Zellen_d;
                             }
                 }
@@ -283,11 +282,10 @@ namespace CL3D
                 CL3DProcs.Schattierungen(CL3DGlobals.ZPalAnwender, CL3DGlobals.eine_Grundfarbe, CL3DGlobals.Farbschrw_rot, CL3DGlobals.Farbschrw_gruen, CL3DGlobals.Farbschrw_blau);
                 
                 Thea = CL3DGlobals.Color3DLIFE.MdiParent as ALMEZO_THEATER;
-                if (Thea != null)
-                    if (Thea.TheaterGlobals.CL3D_Darstellung_Dialog != null)
-                        if (Thea.TheaterGlobals.CL3D_Darstellung_Dialog.Owner == CL3DGlobals.Color3DLIFE)
+                if (CL3DGlobals.Darstellung_Dlg != null)
+                        if (CL3DGlobals.Darstellung_Dlg.Owner == CL3DGlobals.Color3DLIFE)
                         {
-                            Thea.TheaterGlobals.CL3D_Darstellung_Dialog.Palette_Init(false, false, true);
+                            CL3DGlobals.Darstellung_Dlg.Palette_Init(false, false, true);
                         }
             }
 
