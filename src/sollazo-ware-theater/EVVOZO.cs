@@ -312,7 +312,6 @@ namespace EVVOZO
 
 				if (BGlobals.BasisHauptMenueAnzeige == true)
 				{
-					this.MainMenuStrip = null;
 					this.MainMenuStrip = BasisHauptMenue;
 				}
 
