@@ -24,6 +24,12 @@ namespace Theater.Tests
         {
             // the programs keep their files in Init_Daten beside the running executable (here: the test host)
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Application.StartupPath, "Init_Daten"));
+            // Mono without a sound card plays SystemSounds/SoundPlayer through a "silent" device that never ends: each sound of a
+            // program keeps a pool thread spinning for the rest of the process, and later pool work of the programs (e.g. the
+            // sound theme loaded at start) waits for seconds. ALSA's null device lets the sounds end at once.
+            var alsa = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "theater_tests_asound.conf");
+            System.IO.File.WriteAllText(alsa, "pcm.!default { type null }\n");
+            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", alsa);
             var bereit = new ManualResetEvent(false);
             Control c = null;
             var t = new Thread(() =>
