@@ -190,12 +190,15 @@ namespace Theater.Tests
             Assert.NotEqual(0, g.DS_Art);
             UI.Run(() =>
             {
+                f.BGlobals.Pause = true;                       // the running generations would build a new Gen-0 rule
+                f.ThreadSynchroStart();
                 g.Gestalten = true;
                 g.Gen_0_RR.Clear().Append("Leben 5 Neue 5");
                 g.RRIndex = 3;                               // the current rule differs from the Gen-0 rule
                 g.Gen_0_Koord[0].X = 30; g.Gen_0_Koord[0].Y = 20; g.Gen_0_Koord[0].Z = 9;
                 g.Gen_0_Koord[1].X = -1;
                 g.Lichtsensor_aktiv = true;
+                f.ThreadSynchroEnde();
             });
             Schliessen(f);
 
