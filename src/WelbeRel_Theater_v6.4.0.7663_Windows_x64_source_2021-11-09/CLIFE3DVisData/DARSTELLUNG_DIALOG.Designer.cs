@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using static CL3D.DIALOG_ELEMENTE;
 
 namespace CL3D
 {
@@ -51,23 +52,6 @@ namespace CL3D
 		private GroupBox Positionen_GroupBox;
 		private Label Sounds_Label, Zuhoerer_Label, x_Label, y_Label, z_Label;
 		public Label Sounds_X_Label, Sounds_Y_Label, Sounds_Z_Label, Zuhörer_X_Label, Zuhörer_Y_Label, Zuhörer_Z_Label;
-
-		private static T Neu<T>(Control Eltern, int X, int Y, int Breite, int Hoehe) where T : Control, new()
-		{
-			T c = new T();
-			c.Location = new Point(X, Y);
-			c.Size = new Size(Breite, Hoehe);
-			Eltern.Controls.Add(c);
-			return c;
-		}
-
-		private static VScrollBar Rollbalken(Control Eltern, int X, int Y, int Min, int Max)
-		{
-			VScrollBar sb = Neu<VScrollBar>(Eltern, X, Y, 17, 22);
-			sb.Minimum = Min; sb.Maximum = Max; sb.SmallChange = 1; sb.LargeChange = 1;
-			return sb;
-		}
-
 		private void InitializeComponent()
 		{
 			SuspendLayout();

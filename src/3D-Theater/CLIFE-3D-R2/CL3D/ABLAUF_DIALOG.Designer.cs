@@ -1,28 +1,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using static CL3D.DIALOG_ELEMENTE;
 
 namespace CL3D
 {
 	public partial class ABLAUF_DIALOG
 	{
-		// legt ein Steuerelement an und fügt es dem Elternelement hinzu
-		private static T Neu<T>(Control Eltern, int X, int Y, int Breite, int Hoehe) where T : Control, new()
-		{
-			T c = new T();
-			c.Location = new Point(X, Y);
-			c.Size = new Size(Breite, Hoehe);
-			Eltern.Controls.Add(c);
-			return c;
-		}
-
-		private static VScrollBar Rollbalken(Control Eltern, int X, int Y, int Min, int Max)
-		{
-			VScrollBar sb = Neu<VScrollBar>(Eltern, X, Y, 17, 22);
-			sb.Minimum = Min; sb.Maximum = Max; sb.SmallChange = 1; sb.LargeChange = 1;
-			return sb;
-		}
-
 		private void InitializeComponent()
 		{
 			SuspendLayout();
