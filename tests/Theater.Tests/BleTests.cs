@@ -234,6 +234,31 @@ namespace Theater.Tests
         }
 
         [Fact]
+        public void Dialog_Abbrechen_stellt_die_alten_Werte_wieder_her()
+        {
+            var f = Starten(false);
+            try
+            {
+                int v = f.BLEGlobals.Kugel_v, Max = f.BLEGlobals.Kugelmax;
+                UI.Run(() => f.BLEGlobals.ProgrammMenueItems[4].PerformClick());
+                var d = f.BLEbenen_Dialog;
+                var Seiten = Feld<TabControl>(d, "tabControl1");
+                UI.Run(() => Seiten.SelectedIndex = 1);
+                UI.Warten(200);
+                UI.Run(() => Feld<ScrollBar>(d, "Ballbewegung_ScrollBar").Value = v == 5 ? 6 : 5);
+                UI.Run(() => Seiten.SelectedIndex = 4);
+                UI.Warten(200);
+                UI.Run(() => Feld<ScrollBar>(d, "Ballanzahl_ScrollBar").Value = Max == 7 ? 8 : 7);
+                Assert.NotEqual(v, f.BLEGlobals.Kugel_v);
+                UI.Run(() => Feld<Button>(d, "Abbrechen").PerformClick());
+                Assert.True(UI.WartenBis(() => d.IsDisposed || !d.Visible, 3000));
+                Assert.Equal(v, f.BLEGlobals.Kugel_v);
+                Assert.Equal(Max, f.BLEGlobals.Kugelmax);
+            }
+            finally { Schliessen(f); }
+        }
+
+        [Fact]
         public void Mitspielernamen_unter_zwei_Zeichen_werden_NN()
         {
             var f = Starten();
@@ -453,6 +478,38 @@ namespace Theater.Tests
                     Assert.Equal(0, Stein);
                     Assert.Equal(6, R2.Z);
                     Assert.Equal(1f, v2.Z);
+                });
+            }
+            finally { Schliessen(f); }
+        }
+
+        [Fact]
+        public void Stein_unter_zwei_Kugeln_steht_einmal_in_der_Ausgabeliste()
+        {
+            var f = Starten();
+            try
+            {
+                UI.Run(() =>
+                {
+                    var kv = f.BLEbenen.Kugelverw;
+                    var St = f.BLEbenen.Mauer.First;
+                    var Letzte = kv.First;
+                    while (Letzte.Next != null) Letzte = Letzte.Next;
+                    Letzte.Next = new BLEKUGEL(f.BGlobals, f.BLEGlobals, kv, kv.First, false, 0, kv.Kugel_d_Decke_max, kv.Kugel_d_Decke_max);
+                    kv.Kugel_Anz++;
+                    for (var k = kv.First; k != null; k = k.Next)
+                    {
+                        k.Pos.Z = St.StPos.Z + k.Kugel_d_Decke;
+                        k.GrafikPos = new System.Drawing.Point(St.GrafikStPos.X + 1, St.GrafikStPos.Y + 1);
+                        k.Dm = 2;
+                    }
+                    var Liste = new object[kv.Kugel_Anz + f.BLEbenen.Gesamt_StAnz - f.BLEbenen.Gesamt_EntfSt + 1];
+                    var a = new object[] { Liste, 0 };
+                    Aufruf(kv, typeof(BLEKUGELVERW), "Sortieren", a);
+                    var Ausgabe = Liste.Take((int)a[1] + 1).ToList();
+                    Assert.Equal(kv.Kugel_Anz + 1, Ausgabe.Count);
+                    Assert.Single(Ausgabe, o => o == St);
+                    Assert.Equal(Ausgabe.Count, Ausgabe.Distinct().Count());
                 });
             }
             finally { Schliessen(f); }

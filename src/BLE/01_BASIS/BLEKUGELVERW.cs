@@ -477,6 +477,7 @@ namespace BLE
                     {
                         SRefOb[Up_Lp] = Stein;              // ...als Referenzobj überliefern
                         Up_Lp++;                            // und Sortierlistenposition erhöhen
+                        break;                              // den Stein nur einmal einsortieren
                     }
                     Kugel = Kugel.Next;
                 }
