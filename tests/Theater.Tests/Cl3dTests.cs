@@ -188,9 +188,10 @@ namespace Theater.Tests
             var g = f.CL3DGlobals;
             Menue(f, 1);                                      // sound on
             Assert.NotEqual(0, g.DS_Art);
+            UI.Run(() => f.BGlobals.Pause = true);             // the running generations would build a new Gen-0 rule
+            UI.Warten(300);                                    // let the worker finish the generation it is in
             UI.Run(() =>
             {
-                f.BGlobals.Pause = true;                       // the running generations would build a new Gen-0 rule
                 f.ThreadSynchroStart();
                 g.Gestalten = true;
                 g.Gen_0_RR.Clear().Append("Leben 5 Neue 5");

@@ -303,6 +303,13 @@ namespace Theater.Tests
                 Assert.True(UI.WartenBis(() => G(f).Blocker_Pos == ziel), "Blocker folgt der Maus nicht: " + G(f).Blocker_Pos);
                 // balls that reach the front wall beside the blocker are out
                 var erste = f.PPMobile.EVVOZOKgVw.First;
+                UI.Run(() =>                                    // away from the blocker, straight to the front wall
+                {
+                    f.ThreadSynchroStart();
+                    erste.Pos.X = kr.X + kr.Width / 2; erste.Pos.Y = kr.Y + kr.Height / 2;
+                    erste.Bb_v.X = erste.Bb_v.Y = 0; erste.Bb_v.Z = -1;
+                    f.ThreadSynchroEnde();
+                });
                 Assert.True(UI.WartenBis(() =>
                 {
                     for (var k = f.PPMobile.EVVOZOKgVw.First; k != null; k = k.Next) if (k == erste) return false;
