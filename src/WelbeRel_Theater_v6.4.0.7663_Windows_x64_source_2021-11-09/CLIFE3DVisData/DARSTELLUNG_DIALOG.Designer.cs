@@ -55,28 +55,13 @@ namespace CL3D
 		private void InitializeComponent()
 		{
 			SuspendLayout();
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MaximizeBox = MinimizeBox = false;
-			HelpButton = true;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(416, 352);
-			Name = "DARSTELLUNG_DIALOG";
-			Text = "Darstellung";
-
-			tabControl1 = Neu<TabControl>(this, 8, 8, 400, 300);
+			tabControl1 = Rahmen(this, "Darstellung", out OK, out Abbrechen, out Hilfe);
 			Grafik_TabPage = new TabPage("Grafik");
 			Farben_TabPage = new TabPage("Farben");
 			Palette_TabPage = new TabPage("Palette");
 			Ebenen_TabPage = new TabPage("Ebenen");
 			Klanggrafik_TabPage = new TabPage("Klanggrafik");
 			tabControl1.TabPages.AddRange(new TabPage[] { Grafik_TabPage, Farben_TabPage, Palette_TabPage, Ebenen_TabPage, Klanggrafik_TabPage });
-
-			OK = Neu<Button>(this, 152, 316, 80, 26); OK.Text = "OK";
-			Abbrechen = Neu<Button>(this, 240, 316, 80, 26); Abbrechen.Text = "Abbrechen";
-			Hilfe = Neu<Button>(this, 328, 316, 80, 26); Hilfe.Text = "Hilfe";
-			AcceptButton = OK;
-			CancelButton = Abbrechen;
 
 			// Grafik
 			Ausgabemodus_GroupBox = Neu<GroupBox>(Grafik_TabPage, 8, 6, 180, 92);

@@ -10,16 +10,7 @@ namespace CL3D
 		private void InitializeComponent()
 		{
 			SuspendLayout();
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MaximizeBox = MinimizeBox = false;
-			HelpButton = true;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(416, 352);
-			Name = "ABLAUF_DIALOG";
-			Text = "Ablauf";
-
-			tabControl1 = Neu<TabControl>(this, 8, 8, 400, 300);
+			tabControl1 = Rahmen(this, "Ablauf", out OK, out Abbrechen, out Hilfe);
 			Programm_TabPage = new TabPage("Programm");
 			Generationen_TabPage = new TabPage("Generationen");
 			Gestalten_TabPage = new TabPage("Gestalten");
@@ -27,12 +18,6 @@ namespace CL3D
 			Klang_TabPage = new TabPage("Klang");
 			Sounds_TabPage = new TabPage("Sounds");
 			tabControl1.TabPages.AddRange(new TabPage[] { Programm_TabPage, Generationen_TabPage, Gestalten_TabPage, Suchen_TabPage, Klang_TabPage, Sounds_TabPage });
-
-			OK = Neu<Button>(this, 152, 316, 80, 26); OK.Text = "OK";
-			Abbrechen = Neu<Button>(this, 240, 316, 80, 26); Abbrechen.Text = "Abbrechen";
-			Hilfe = Neu<Button>(this, 328, 316, 80, 26); Hilfe.Text = "Hilfe";
-			AcceptButton = OK;
-			CancelButton = Abbrechen;
 
 			// Programm
 			PauseButton = Neu<Button>(Programm_TabPage, 12, 12, 120, 26);
