@@ -939,11 +939,14 @@ namespace EVVOZO
             }
 		}
 
+		// die Knöpfe der Klangthemen, Index = Klangthema (0 = aus)
+		private RadioButton[] Klangknoepfe => new[] { Klang_aus_RadioButton, Klang1_RadioButton, Klang2_RadioButton, Klang3_RadioButton, Klang4_RadioButton,
+			Klang5_RadioButton, Klang6_RadioButton, Klang7_RadioButton, Klang8_RadioButton, Klang9_RadioButton,
+			Klang10_RadioButton, Klang11_RadioButton, Klang12_RadioButton, Klang13_RadioButton, Klang14_RadioButton };
+
 		public void Klang_Init(bool Kontrollen_Init, bool Text_Init)
 		{
-			RadioButton[] Klang = { Klang_aus_RadioButton, Klang1_RadioButton, Klang2_RadioButton, Klang3_RadioButton, Klang4_RadioButton,
-									Klang5_RadioButton, Klang6_RadioButton, Klang7_RadioButton, Klang8_RadioButton, Klang9_RadioButton,
-									Klang10_RadioButton, Klang11_RadioButton, Klang12_RadioButton, Klang13_RadioButton, Klang14_RadioButton };
+			RadioButton[] Klang = Klangknoepfe;
 			 try
 			{
 				if (this.InvokeRequired)
@@ -1011,9 +1014,7 @@ namespace EVVOZO
 
 		private void Klangthema_RadioButton_Click(System.Object sender, System.EventArgs e)
 		{
-			RadioButton[] Klang = { Klang_aus_RadioButton, Klang1_RadioButton, Klang2_RadioButton, Klang3_RadioButton, Klang4_RadioButton,
-									Klang5_RadioButton, Klang6_RadioButton, Klang7_RadioButton, Klang8_RadioButton, Klang9_RadioButton,
-									Klang10_RadioButton, Klang11_RadioButton, Klang12_RadioButton, Klang13_RadioButton, Klang14_RadioButton };
+			RadioButton[] Klang = Klangknoepfe;
 			int Thema = Array.IndexOf(Klang, sender);
 
 			if (KlangInit || Thema < 0 || Thema == EVVOZOGlobals.Klangthema)
