@@ -475,6 +475,10 @@ namespace BLE
 			{
 				mdiParent.TheaterGlobals.BLEbenen_Dialog.LoadHandler(null, EventArgs.Empty);
 			}
+			else if (mdiParent == null && this.BLEGlobals.Blocker_Ebenen.BLEbenen_Dialog != null)
+			{
+				this.BLEGlobals.Blocker_Ebenen.BLEbenen_Dialog.LoadHandler(null, EventArgs.Empty);
+			}
 		}
 
 		private void BLE_Kugel_Aus()
@@ -591,6 +595,10 @@ namespace BLE
 					mdiParent.TheaterGlobals.BLEbenen_Dialog.Basis2_Init(true, false, false);
 					return;
 				}
+				if (mdiParent == null && this.BLEGlobals.Blocker_Ebenen.BLEbenen_Dialog != null)
+				{
+					this.BLEGlobals.Blocker_Ebenen.BLEbenen_Dialog.Basis2_Init(true, false, false);
+				}
 			}
 			else if (i >= 3 && i <= 8)
 			{
@@ -599,6 +607,10 @@ namespace BLE
 				{
 					jKWARETHEATER.TheaterGlobals.BLEbenen_Dialog.Basis_Init(true, false, false);
 					return;
+				}
+				if (jKWARETHEATER == null && this.BLEGlobals.Blocker_Ebenen.BLEbenen_Dialog != null)
+				{
+					this.BLEGlobals.Blocker_Ebenen.BLEbenen_Dialog.Basis_Init(true, false, false);
 				}
 			}
 		}

@@ -997,6 +997,11 @@ namespace BLE
               MdiParent.TheaterGlobals.BLEbenen_Dialog.Punktzuwachs_Label.Text
                 = BLEGlobals.Mitspieler.Punktzuwachs[BLEGlobals.Mitspieler.Mitsp].ToString();
             }
+            else if (MdiParent == null && BLEGlobals.Blocker_Ebenen.BLEbenen_Dialog != null)
+            {
+              BLEGlobals.Blocker_Ebenen.BLEbenen_Dialog.Punktzuwachs_Label.Text
+                = BLEGlobals.Mitspieler.Punktzuwachs[BLEGlobals.Mitspieler.Mitsp].ToString();
+            }
             BLEGlobals.Mitspieler.Punktzuwachs[BLEGlobals.Mitspieler.Mitsp] = 0;
             Spielstandaufrufe = 0;
           }
@@ -1232,6 +1237,10 @@ namespace BLE
             && ReferenceEquals(MdiParent.TheaterGlobals.BLEbenen_Dialog.Owner, BLEGlobals.Blocker_Ebenen))
           {
             MdiParent.TheaterGlobals.BLEbenen_Dialog.Basis2_Init(true, false, false);
+          }
+          else if (MdiParent == null && BLEGlobals.Blocker_Ebenen.BLEbenen_Dialog != null)
+          {
+            BLEGlobals.Blocker_Ebenen.BLEbenen_Dialog.Basis2_Init(true, false, false);
           }
         }
       }

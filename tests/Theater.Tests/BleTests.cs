@@ -281,6 +281,30 @@ namespace Theater.Tests
         }
 
         [Fact]
+        public void Offener_Dialog_zeigt_neuen_Spielernamen_und_Punktzuwachs()
+        {
+            var f = Starten();
+            try
+            {
+                UI.Dialog = d =>
+                {
+                    if (d.GetType().Name != "MITSPIELERNAMEN_DIALOG") return false;
+                    Feld<TextBox>(d, "textBox").Text = "Bea";
+                    d.Close();
+                    return true;
+                };
+                UI.Run(() => f.BLEGlobals.ProgrammMenueItems[4].PerformClick());
+                var Dlg = f.BLEbenen_Dialog;
+                UI.Run(() => Feld<Button>(Dlg, "Mitspieler_Button").PerformClick());
+                Assert.Equal("Bea", UI.Run(() => Dlg.Mitspielername_Label.Text));
+                UI.Run(() => Dlg.Punktzuwachs_Label.Text = "-");
+                Laufen(f);
+                Assert.True(UI.WartenBis(() => int.TryParse(Dlg.Punktzuwachs_Label.Text, out _), 5000), "kein Punktzuwachs");
+            }
+            finally { Schliessen(f); }
+        }
+
+        [Fact]
         public void Bestenlisteneintrag_und_Reset()
         {
             var f = Starten();

@@ -568,6 +568,8 @@ namespace BLE {
                 }
               }
             }
+          else if (BLEGlobals.Blocker_Ebenen.MdiParent == null && BLEGlobals.Blocker_Ebenen.BLEbenen_Dialog != null)
+            BLEGlobals.Blocker_Ebenen.BLEbenen_Dialog.Mitspielername_Label.Text = BLEGlobals.Mitspieler.MitspNamen[BLEGlobals.Mitspieler.Mitsp].ToString();
           BLEGlobals.Blocker_Ebenen.BLEGrafik.Showraum(false, false, true);
           BGlobals.FormPanel.Invalidate();
         }

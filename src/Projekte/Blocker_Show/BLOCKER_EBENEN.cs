@@ -322,6 +322,8 @@ namespace BLE
 
                 if (MdiParent is TheaterPrj.ALMEZO_THEATER obbeVio && obbeVio.TheaterGlobals.BLEbenen_Dialog != null && obbeVio.TheaterGlobals.BLEbenen_Dialog.Owner == this)
                     obbeVio.TheaterGlobals.BLEbenen_Dialog.LoadHandler(null, EventArgs.Empty);
+                else if (MdiParent == null && BLEbenen_Dialog != null)
+                    BLEbenen_Dialog.LoadHandler(null, EventArgs.Empty);
 
                 if (!BGlobals.Multimedia_Anzeige)
                 {
@@ -506,6 +508,8 @@ namespace BLE
                 BGlobals.FormPanel.Invalidate();
                 if (MdiParent is TheaterPrj.ALMEZO_THEATER obbeVio && obbeVio.TheaterGlobals.BLEbenen_Dialog != null && obbeVio.TheaterGlobals.BLEbenen_Dialog.Owner == this)
                     obbeVio.TheaterGlobals.BLEbenen_Dialog.Blocker_Hoehe_TextBox.Text = BLEGlobals.Blocker_Hoehen_Faktor.ToString();
+                else if (MdiParent == null && BLEbenen_Dialog != null)
+                    BLEbenen_Dialog.Blocker_Hoehe_TextBox.Text = BLEGlobals.Blocker_Hoehen_Faktor.ToString();
                 ThreadSynchroEnde();
             }
         }
@@ -757,6 +761,8 @@ namespace BLE
                 BLEGlobals.Spielstufe_Real = BLEGlobals.Spielstufe;
                 if (MdiParent is TheaterPrj.ALMEZO_THEATER obbeVio && obbeVio.TheaterGlobals.BLEbenen_Dialog != null && obbeVio.TheaterGlobals.BLEbenen_Dialog.Owner == BLEGlobals.Blocker_Ebenen)
                     obbeVio.TheaterGlobals.BLEbenen_Dialog.Spielstufe_GroupBox.Text = obbeVio.TheaterGlobals.BLEbenen_Dialog.BLEDlgTexte.Basis_Texte[BGlobals.User_Language - 1, 12, 0];
+                else if (MdiParent == null && BLEbenen_Dialog != null)
+                    BLEbenen_Dialog.Spielstufe_GroupBox.Text = BLEbenen_Dialog.BLEDlgTexte.Basis_Texte[BGlobals.User_Language - 1, 12, 0];
             }
         }
         private void SpielstufeMenueOnPopup(object menue, EventArgs e)
@@ -788,6 +794,8 @@ namespace BLE
             }
             if (MdiParent is TheaterPrj.ALMEZO_THEATER obbeVio && obbeVio.TheaterGlobals.BLEbenen_Dialog != null && obbeVio.TheaterGlobals.BLEbenen_Dialog.Owner == this)
                 obbeVio.TheaterGlobals.BLEbenen_Dialog.Grafik_Init(true, false, false);
+            else if (MdiParent == null && BLEbenen_Dialog != null)
+                BLEbenen_Dialog.Grafik_Init(true, false, false);
         }
         public void RaumgrafikMenueOnPopup(object menue, EventArgs e)
         {
@@ -824,6 +832,8 @@ namespace BLE
             }
             if (MdiParent is TheaterPrj.ALMEZO_THEATER obbeVio && obbeVio.TheaterGlobals.BLEbenen_Dialog != null && obbeVio.TheaterGlobals.BLEbenen_Dialog.Owner == this)
                 obbeVio.TheaterGlobals.BLEbenen_Dialog.Klang_Init(true, false, false);
+            else if (MdiParent == null && BLEbenen_Dialog != null)
+                BLEbenen_Dialog.Klang_Init(true, false, false);
         }
         private void KlangthemaMenueOnPopup(object obj, EventArgs ea)
         {
@@ -861,6 +871,8 @@ namespace BLE
                 BLEGlobals.DSound.Set3DListener(BLEGlobals.KugelRect, BLEGlobals.Positionsmodus, BLEGlobals.Raumtiefe);
             if (MdiParent is TheaterPrj.ALMEZO_THEATER obbeVio && obbeVio.TheaterGlobals.BLEbenen_Dialog != null && obbeVio.TheaterGlobals.BLEbenen_Dialog.Owner == this)
                 obbeVio.TheaterGlobals.BLEbenen_Dialog.Klang_Init(true, false, false);
+            else if (MdiParent == null && BLEbenen_Dialog != null)
+                BLEbenen_Dialog.Klang_Init(true, false, false);
         }
         private void ZuhoererpositionMenueOnSelect(object menue, EventArgs e)
         {
