@@ -318,6 +318,8 @@ namespace EVVOZO
 				ALMEZO_THEATER Mdi = this.MdiParent as ALMEZO_THEATER;
 				if(Mdi != null && Mdi.TheaterGlobals.PPMobile_Dialog != null && Mdi.TheaterGlobals.PPMobile_Dialog.Owner == this)
 					Mdi.TheaterGlobals.PPMobile_Dialog.LoadHandler(null, EventArgs.Empty);
+				else if (Mdi == null && PPMobile_Dialog != null)
+					PPMobile_Dialog.LoadHandler(null, EventArgs.Empty);
 			}//try
 			catch (Exception e)
 			{ Ausnahmeprotokollierung(e, true); }

@@ -269,6 +269,24 @@ namespace Theater.Tests
         }
 
         [Fact]
+        public void Sprachwechsel_erreicht_den_offenen_Dialog()
+        {
+            Starten();
+            try
+            {
+                UI.Run(() => f.BGlobals.SpracheMenueItems[1].PerformClick());
+                Assert.Equal(2, f.BGlobals.User_Language);
+                Assert.True(UI.WartenBis(() => K<TabPage>("Klang_TabPage").Text == dlg.EVVOZODlgTexte.Dialogtexte[1, 6]
+                    && K<Button>("Abbrechen").Text == dlg.EVVOZODlgTexte.Buttontexte[1, 1, 0]), "dialog in English");
+            }
+            finally
+            {
+                UI.Run(() => f.BGlobals.SpracheMenueItems[0].PerformClick());
+                Beenden();
+            }
+        }
+
+        [Fact]
         public void OK_behaelt_und_Abbrechen_stellt_alles_zurueck()
         {
             Starten(false);
