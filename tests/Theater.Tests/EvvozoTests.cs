@@ -331,7 +331,7 @@ namespace Theater.Tests
                 UI.Run(() => f.EVVOZOProcs.Tastatur(new KeyEventArgs(Keys.D5)));
                 Assert.Equal(5, G(f).KgGrFaktor);
                 Assert.True(G(f).Kugel_d_min > klein, "Ballgröße unverändert");       // W13: the size is applied at once
-                Assert.True(UI.WartenBis(() => f.PPMobile.EVVOZOKgVw.First.Kugel_d_Decke > 0 && G(f).EVVOZO_Init == 0));
+                Assert.True(UI.WartenBis(() => f.PPMobile.EVVOZOKgVw?.First?.Kugel_d_Decke > 0 && G(f).EVVOZO_Init == 0));
 
                 var c0 = UI.Run(() => { Cursor.Position = new Point(300, 300); return Cursor.Position; });
                 UI.Run(() => f.EVVOZOProcs.Tastatur(new KeyEventArgs(Keys.Right)));
