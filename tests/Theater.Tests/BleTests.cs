@@ -273,33 +273,32 @@ namespace Theater.Tests
                     return true;
                 };
                 UI.Run(() => f.BLEGlobals.ProgrammMenueItems[4].PerformClick());
+                UI.Run(() => f.BLEbenen_Dialog.Mitspielername_Label.Text = "-");
                 UI.Run(() => Feld<Button>(f.BLEbenen_Dialog, "Mitspieler_Button").PerformClick());
                 Assert.Equal("N.N.", f.BLEGlobals.Mitspieler.MitspNamen[0]);
                 Assert.Equal("Eva", f.BLEGlobals.Mitspieler.MitspNamen[1]);
+                Assert.Equal("N.N.", UI.Run(() => f.BLEbenen_Dialog.Mitspielername_Label.Text));   // der offene Dialog zeigt den neuen Namen
             }
             finally { Schliessen(f); }
         }
 
         [Fact]
-        public void Offener_Dialog_zeigt_neuen_Spielernamen_und_Punktzuwachs()
+        public void Offener_Dialog_zeigt_den_Punktzuwachs()
         {
             var f = Starten();
             try
             {
-                UI.Dialog = d =>
-                {
-                    if (d.GetType().Name != "MITSPIELERNAMEN_DIALOG") return false;
-                    Feld<TextBox>(d, "textBox").Text = "Bea";
-                    d.Close();
-                    return true;
-                };
                 UI.Run(() => f.BLEGlobals.ProgrammMenueItems[4].PerformClick());
                 var Dlg = f.BLEbenen_Dialog;
-                UI.Run(() => Feld<Button>(Dlg, "Mitspieler_Button").PerformClick());
-                Assert.Equal("Bea", UI.Run(() => Dlg.Mitspielername_Label.Text));
-                UI.Run(() => Dlg.Punktzuwachs_Label.Text = "-");
-                Laufen(f);
-                Assert.True(UI.WartenBis(() => int.TryParse(Dlg.Punktzuwachs_Label.Text, out _), 5000), "kein Punktzuwachs");
+                var Text = UI.Run(() =>
+                {
+                    Dlg.Punktzuwachs_Label.Text = "-";
+                    f.BGlobals.Pause = false;                      // eine Sekunde Spiel: zehn Aufrufe des Zeitgebers
+                    for (int i = 0; i < 10; i++) f.BLEGrafik.Spielstand();
+                    f.BGlobals.Pause = true;
+                    return Dlg.Punktzuwachs_Label.Text;
+                });
+                Assert.True(int.TryParse(Text, out _), "kein Punktzuwachs: " + Text);
             }
             finally { Schliessen(f); }
         }
