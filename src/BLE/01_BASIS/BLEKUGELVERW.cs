@@ -602,7 +602,7 @@ namespace BLE
         private void Showablaufverw(int Showraum_neu_zeichnen)
         { 
             // DirectSound3D-Listener ausrichten
-            if (First != null && BLEGlobals.DSound.DS_Ausg && BLEGlobals.Klang3D && BLEGlobals.Positionsmodus >= 3)
+            if (First != null && BLEGlobals.DSound != null && BLEGlobals.DSound.DS_Ausg && BLEGlobals.Klang3D && BLEGlobals.Positionsmodus >= 3)
             {
                 Point3D LTranslate_Pos = new Point3D(); LTranslate_Pos.X = LTranslate_Pos.Y = LTranslate_Pos.Z = 0;
                 Point3D LtrOrientFront = new Point3D(0, 0, 1);                         // default front orientation
@@ -670,7 +670,7 @@ namespace BLE
                 if (BLEGlobals.DSound != null && BLEGlobals.DSound.Sound_Ausg) MM_Klang();
                 else if (BLEGlobals.DSound != null && BLEGlobals.DSound.DS_Ausg)
                 { DS_KlangPos(); DS_Play(); }
-                else Kugel.Konstruktor = Int32.MaxValue - 2;
+                else Kugel.Konstruktor &= Int32.MaxValue - 2;
 
                 Kugel = Kugel.Next;
             }
@@ -691,7 +691,7 @@ namespace BLE
             if ((Kugel.Konstruktor & 2) != 0)          // UKS-Startton   Ausgabe, sowie Uks-Merker löschen
             {
                 BLEGlobals.DSound.Sound_Play(1, false, false, true, LTrPos, LTrPos);
-                Kugel.Konstruktor = Int32.MaxValue - 2;
+                Kugel.Konstruktor &= Int32.MaxValue - 2;
             }
             if (Kugel.Aus) BLEGlobals.DSound.Sound_Play(3, false, false, true, LTrPos, LTrPos);           // Kill-Kugelton
 
@@ -735,7 +735,7 @@ namespace BLE
             if ((Kugel.Konstruktor & 2) != 0)
             {
                 BLEGlobals.DSound.Sound_Play(1, false, false, false, DS_KugelPos, DS_KugelPosVersatz); // UKS-Startton
-                Kugel.Konstruktor = Int32.MaxValue - 2;
+                Kugel.Konstruktor &= Int32.MaxValue - 2;
             }
             if (Kugel.Aus) BLEGlobals.DSound.Sound_Play(3, false, false, false, DS_KugelPos, DS_KugelPosVersatz);   // Kill-Kugelton
 
@@ -1030,6 +1030,7 @@ namespace BLE
                 GDIPlus.DrawImage(BGlobals.BasisBitmap, BLEGlobals.KugelRect, BLEGlobals.KugelRect.X, BLEGlobals.KugelRect.Y, BLEGlobals.KugelRect.Width, BLEGlobals.KugelRect.Height, GraphicsUnit.Pixel);
             }
             catch (Exception e) { BGlobals.BPrj.Ausnahmeprotokollierung(e, true); }
+            finally { p_Grafik.Dispose(); }
         }
 
 
@@ -1184,6 +1185,7 @@ namespace BLE
             Kugel.AusgabeBmRect = auszngb1;
 
             // Erstellung der Ausgabebitmap
+            if (Kugel.BmAusgabe != null) Kugel.BmAusgabe.Dispose();
             Kugel.BmAusgabe = new Bitmap(auszngb1.Width, auszngb1.Height); // Ausgabebitmapinstanz
             HzGrBitmap = Graphics.FromImage(Kugel.BmAusgabe);                   // Hilfsgrafik :=Ausgabebitmap
 
