@@ -227,6 +227,7 @@ namespace BLE
                 }
                 else
                 {  // Berührt die neue Kugel einen der zuletzt getroffenen Kugeln?
+                    int MpktKugel = -1;
                     Rad1 = KGr / 2.0f;
                     Rad2 = KgGetroffen[LauVar].Kugel_d_Decke / 2.0f;
                     bbgz = Rad1 + Rad2;
@@ -242,24 +243,24 @@ namespace BLE
                     Abst = (float)System.Math.Sqrt(Diff3D.X * Diff3D.X + Diff3D.Y * Diff3D.Y + Diff3D.Z * Diff3D.Z);
                     if (Abst - bbgz <= 0.0f && Abst - bbgz > -2.0f)
                     {
-                        Mittelpkt = 0;
+                        Mittelpkt = MpktKugel = 0;
                     }
                     // Ball im Ball erkennen
                     else if (Abst - bbgz <= -4.0f)
                     {
                         Ball_in_Ball = (int)(bbgz - Abst);
-                        Mittelpkt = 1;
+                        Mittelpkt = MpktKugel = 1;
                     }
                     else if (Abst - bbgz <= -2.0f)
                     {
-                        Mittelpkt = 1;
+                        Mittelpkt = MpktKugel = 1;
                     }
-                    if (KgGetroffen[LauVar] != KgZsst_vorher && Mittelpkt >= 0)
+                    if (KgGetroffen[LauVar] != KgZsst_vorher && MpktKugel >= 0)
                     {
                         KgGetroffen_Temp[LauVar2] = KgGetroffen[LauVar];
                         LauVar2++;
                     }
-                    if (KgGetroffen[LauVar] == KgZsst_vorher && Mittelpkt < 0)
+                    if (KgGetroffen[LauVar] == KgZsst_vorher && MpktKugel < 0)
                     {
                         KgZsst_vorher = null;
                     }
@@ -315,9 +316,10 @@ namespace BLE
             Nrv1.Z = Diff3D.Z / Abstand;
             if (Nrv1.X != 0 || Nrv1.Y != 0)
             {     //Parallelvektor 
-                Nrv2.X = Nrv1.Y;                 // zow: NR2(0 + nr1.y, 0 - nr1.x, 0 + nr1.z)
-                Nrv2.Y = -Nrv1.X;
-                Nrv2.Z = Nrv1.Z;
+                float NrvLaenge = (float)System.Math.Sqrt(Nrv1.X * Nrv1.X + Nrv1.Y * Nrv1.Y);
+                Nrv2.X = Nrv1.Y / NrvLaenge;     // zow: NR2(nr1.y, -nr1.x, 0) normiert
+                Nrv2.Y = -Nrv1.X / NrvLaenge;
+                Nrv2.Z = 0;
             }
             else
             {
