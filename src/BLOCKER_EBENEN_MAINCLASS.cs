@@ -24,7 +24,10 @@ namespace BLE
       }
       catch (Exception e)
       {
-        BLEbenen.Ausnahmeprotokollierung(e, true);
+        if (BLEbenen != null)
+          BLEbenen.Ausnahmeprotokollierung(e, true);
+        else
+          MessageBox.Show(e.ToString());
       }
     }
 

@@ -24,7 +24,10 @@ namespace EVVOZO
       }
       catch (Exception e)
       {
-        PPMobileForm.Ausnahmeprotokollierung(e, true);
+        if (PPMobileForm != null)
+          PPMobileForm.Ausnahmeprotokollierung(e, true);
+        else
+          MessageBox.Show(e.ToString());
       }
     }
 

@@ -32,7 +32,10 @@ namespace zenraTra
             }
             catch (Exception e)
             {
-                BPrj.Ausnahmeprotokollierung(e, true);
+                if (BPrj != null)
+                    BPrj.Ausnahmeprotokollierung(e, true);
+                else
+                    MessageBox.Show(e.ToString());
             }
         }
 

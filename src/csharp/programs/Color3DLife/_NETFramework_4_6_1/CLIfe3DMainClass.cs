@@ -17,7 +17,8 @@ namespace CL3D {
                 CLife3D=new COLOR_3D_LIFE();
                 Application.Run(CLife3D);
             }catch(Exception e){
-                CLife3D.Ausnahmeprotokollierung(e,true);
+                if(CLife3D!=null) CLife3D.Ausnahmeprotokollierung(e,true);
+                else MessageBox.Show(e.ToString());
             }
         }
 
