@@ -219,11 +219,15 @@ namespace BLE
       else if (Raumgrafik == (int)RAUMGRAFIK.Schermetall)
       { // Screenshot der Umgebung, sorgt bei manchen Video-Karten im Fenstermodus für Ruckeln
         (BPrj.MdiParent ?? BPrj).Visible = false;
-        System.Threading.Thread.Sleep(200);
-        Point DestPoint = new Point(BLEGlobals.KugelRect.Left, BLEGlobals.KugelRect.Top);
-        Point ScrPoint = BPrj.PointToScreen(DestPoint);
-        HintergrundGrafik.CopyFromScreen(ScrPoint, DestPoint, BLEGlobals.KugelRect.Size);
-        (BPrj.MdiParent ?? BPrj).Visible = true;
+        try
+        {
+          System.Threading.Thread.Sleep(200);
+          Point DestPoint = new Point(BLEGlobals.KugelRect.Left, BLEGlobals.KugelRect.Top);
+          Point ScrPoint = BPrj.PointToScreen(DestPoint);
+          HintergrundGrafik.CopyFromScreen(ScrPoint, DestPoint, BLEGlobals.KugelRect.Size);
+        }
+        finally
+        { (BPrj.MdiParent ?? BPrj).Visible = true; }
         return;
       }
       else if (Raumgrafik == (int)RAUMGRAFIK.LinearGradientmuster)
