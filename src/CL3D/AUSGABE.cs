@@ -262,7 +262,7 @@ namespace CL3D
 				new[] { new Point(0, 0), new Point(0, H), new Point(Rueckwand.Left, Rueckwand.Bottom), new Point(Rueckwand.Left, Rueckwand.Top) },
 				new[] { new Point(B, 0), new Point(B, H), new Point(Rueckwand.Right, Rueckwand.Bottom), new Point(Rueckwand.Right, Rueckwand.Top) } };
 
-			int Start = CL3DGlobals.Raumgrafik_Farbwechsel ? Environment.TickCount / 1000 % 16 : 0;
+			int Start = CL3DGlobals.Raumgrafik_Farbwechsel ? (int)((uint)Environment.TickCount / 1000 % 16) : 0;
 			for (int w = 0; w < 4; w++)
 			{
 				Color Wand = CL3DGlobals.ZellenPal[3 + ((Start + w) % 16) * 16 + 8];
