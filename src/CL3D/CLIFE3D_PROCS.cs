@@ -152,7 +152,15 @@ namespace CL3D
             foreach (FileInfo Datei in PalDiri.GetFiles("*.pal"))
             {
                 Color[] Pal = (Color[])CL3DGlobals.ZPalStandard[3].Clone();
-                Palette_lesen(Datei.FullName, Pal);
+                try
+                {
+                    Palette_lesen(Datei.FullName, Pal);
+                }
+                catch (Exception e)
+                {
+                    // unlesbare Datei: die Palette behält die Standardfarben
+                    BPrj.Ausnahmeprotokollierung(e, true);
+                }
                 Paletten.Add(Pal);
             }
             CL3DGlobals.ZPal_Palettenordner = Paletten.ToArray();
