@@ -274,7 +274,8 @@ namespace CL3D
 				CL3DGlobals.Schrittweite=Convert.ToInt32(Schrittweite_TextBox.Text);
 				if (CL3DGlobals.Schrittweite<0) throw new NotSupportedException();
 				GenerationenInit=true;
-				if (CL3DGlobals.Schrittweite<=Schrittweite_ScrollBar.Maximum) Schrittweite_ScrollBar.Value=CL3DGlobals.Schrittweite;
+				if (CL3DGlobals.Schrittweite<Schrittweite_ScrollBar.Minimum) Schrittweite_ScrollBar.Value=Schrittweite_ScrollBar.Minimum;
+				else if (CL3DGlobals.Schrittweite<=Schrittweite_ScrollBar.Maximum) Schrittweite_ScrollBar.Value=CL3DGlobals.Schrittweite;
 				else Schrittweite_ScrollBar.Value=Schrittweite_ScrollBar.Maximum;
 				GenerationenInit=false;
 			}
