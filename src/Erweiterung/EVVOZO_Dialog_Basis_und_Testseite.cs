@@ -523,6 +523,8 @@ namespace EVVOZO
 				{
 					EVVOZOGlobals.EVVOZOSchwerkraftfaktor = 1;
 				}
+				Schwerkraft_TextBox.Text = EVVOZOGlobals.EVVOZOSchwerkraftfaktor.ToString();
+				Schwerkraft_ScrollBar.Value = EVVOZOGlobals.EVVOZOSchwerkraftfaktor;
 				EVVOZOGlobals.Perpetuum_Mobile.EVVOZOProcs.Kugelbegrenzung(EVVOZOGlobals.SpfGrmin, EVVOZOGlobals.FormGrmin, ref EVVOZOGlobals.Kugel_d_min, EVVOZOGlobals.Mit_Blocker);
 			}
 			finally
