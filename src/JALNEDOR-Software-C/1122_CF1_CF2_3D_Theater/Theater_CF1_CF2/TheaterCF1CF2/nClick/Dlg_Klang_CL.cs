@@ -191,7 +191,7 @@ namespace CL3D
          int i = 0;
          while (Taktvariable > CL3DGlobals.TAKTVAR_TABELLE[i]) i++;
          if (i > 0) i--;
-         return i * 100 + (Taktvariable - CL3DGlobals.TAKTVAR_TABELLE[i]) * 100 / (CL3DGlobals.TAKTVAR_TABELLE[i + 1] - CL3DGlobals.TAKTVAR_TABELLE[i]);
+         return Math.Min(999, i * 100 + (Taktvariable - CL3DGlobals.TAKTVAR_TABELLE[i]) * 100 / (CL3DGlobals.TAKTVAR_TABELLE[i + 1] - CL3DGlobals.TAKTVAR_TABELLE[i]));
       }
 
       private void KlangmodusRadioButton_Click(System.Object sender, System.EventArgs e)
