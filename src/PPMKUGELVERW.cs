@@ -858,7 +858,7 @@ namespace EVVOZO
             }
 
 
-            if (EVVOZOGlobals.DSound.DS_Ausg && EVVOZOGlobals.Klang3D)
+            if (EVVOZOGlobals.DSound != null && EVVOZOGlobals.DSound.DS_Ausg && EVVOZOGlobals.Klang3D)
             {
                 //DirectSound-3D-Ausgabe
 
@@ -1351,6 +1351,10 @@ namespace EVVOZO
             {
                 BGlobals.BPrj.Ausnahmeprotokollierung(ex, true);
             }
+            finally
+            {
+                BasisGr.Dispose();
+            }
         }
 
         /// <summary>
@@ -1446,6 +1450,10 @@ namespace EVVOZO
 
             Kugel.AusgabeBmRect = AusgabeBitmapRect_Hz;
 
+            if (Kugel.BmAusgabe != null)
+            {
+                Kugel.BmAusgabe.Dispose();
+            }
             Kugel.BmAusgabe = new Bitmap(AusgabeBitmapRect_Hz.Width, AusgabeBitmapRect_Hz.Height);
             HzGrBitmap = Graphics.FromImage(Kugel.BmAusgabe);
 
