@@ -685,7 +685,7 @@ namespace EVVOZO
                         this.EVVOZOGlobals.Klangthema = 1;
                     }
 
-                    if (oldKlangs != this.EVVOZOGlobals.Klangthema)
+                    if (oldKlangs != this.EVVOZOGlobals.Klangthema && this.EVVOZOGlobals.DSound != null)
                     {
                         this.EVVOZOGlobals.DSound.EVVOZOKlangthema(this.EVVOZOGlobals.KugelRect, this.EVVOZOGlobals.Raumtiefe, this.EVVOZOGlobals.Klangthema, this.EVVOZOGlobals.Klang3D);
                     }
@@ -1575,23 +1575,29 @@ namespace EVVOZO
                     }
                     this.DesktopGrafik = Graphics.FromImage(this.DesktopBitmap);
                     (this.BPrj.MdiParent ?? this.BPrj).Visible = false;
-                    Thread.Sleep(200);
-                    System.Drawing.Point DesktopPos;
-                    System.Drawing.Point DesktopPosZw;
-                    if (this.EVVOZOGlobals.Raumrotation)
+                    try
                     {
-                        DesktopPos = new System.Drawing.Point(ShowraumRect.X + (ShowraumRect.Width / 2) - (this.EVVOZOGlobals.Spielfeld_d / 2), ShowraumRect.Y + (ShowraumRect.Height / 2) - (this.EVVOZOGlobals.Spielfeld_d / 2));
-                        DesktopPosZw = this.BPrj.PointToScreen(DesktopPos);
-                        System.Drawing.Size Groesse = new System.Drawing.Size(this.EVVOZOGlobals.Spielfeld_d, this.EVVOZOGlobals.Spielfeld_d);
-                        this.DesktopGrafik.CopyFromScreen(DesktopPosZw, System.Drawing.Point.Empty, Groesse);
+                        Thread.Sleep(200);
+                        System.Drawing.Point DesktopPos;
+                        System.Drawing.Point DesktopPosZw;
+                        if (this.EVVOZOGlobals.Raumrotation)
+                        {
+                            DesktopPos = new System.Drawing.Point(ShowraumRect.X + (ShowraumRect.Width / 2) - (this.EVVOZOGlobals.Spielfeld_d / 2), ShowraumRect.Y + (ShowraumRect.Height / 2) - (this.EVVOZOGlobals.Spielfeld_d / 2));
+                            DesktopPosZw = this.BPrj.PointToScreen(DesktopPos);
+                            System.Drawing.Size Groesse = new System.Drawing.Size(this.EVVOZOGlobals.Spielfeld_d, this.EVVOZOGlobals.Spielfeld_d);
+                            this.DesktopGrafik.CopyFromScreen(DesktopPosZw, System.Drawing.Point.Empty, Groesse);
+                        }
+                        else
+                        {
+                            DesktopPos = new System.Drawing.Point(ShowraumRect.Left, ShowraumRect.Top);
+                            DesktopPosZw = this.BPrj.PointToScreen(DesktopPos);
+                            this.DesktopGrafik.CopyFromScreen(DesktopPosZw, System.Drawing.Point.Empty, ShowraumRect.Size);
+                        }
                     }
-                    else
+                    finally
                     {
-                        DesktopPos = new System.Drawing.Point(ShowraumRect.Left, ShowraumRect.Top);
-                        DesktopPosZw = this.BPrj.PointToScreen(DesktopPos);
-                        this.DesktopGrafik.CopyFromScreen(DesktopPosZw, System.Drawing.Point.Empty, ShowraumRect.Size);
+                        (this.BPrj.MdiParent ?? this.BPrj).Visible = true;
                     }
-                    (this.BPrj.MdiParent ?? this.BPrj).Visible = true;
                 }
                 this.Bildgrafik(ShowraumPlg, ShowraumBodenPlg, this.DesktopBitmap);
             }
