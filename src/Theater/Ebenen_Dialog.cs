@@ -2336,7 +2336,7 @@ namespace BLE
 		private void Blocker_TextBox_Leave(object sender, EventArgs e)
 		{
 			int alt = BLEGlobals.BlGrXFaktor;
-			if (Basis2Init || BLEGlobals.BlGrXFaktor == Convert.ToInt32(Blocker_TextBox.Text))
+			if (Basis2Init || BLEGlobals.BlGrXFaktor.ToString() == Blocker_TextBox.Text)
 				return;
 			try
 			{
@@ -2401,7 +2401,7 @@ namespace BLE
 		private void Schwerkraft_TextBox_LostFocus(object sender, EventArgs e)
 		{
 			int alt = BLEGlobals.BLESchwerkraftfaktor;
-			if (Basis2Init || BLEGlobals.BLESchwerkraftfaktor == Convert.ToInt32(Schwerkraft_TextBox.Text))
+			if (Basis2Init || BLEGlobals.BLESchwerkraftfaktor.ToString() == Schwerkraft_TextBox.Text)
 				return;
 			try
 			{
@@ -2466,7 +2466,7 @@ namespace BLE
 		private void Stein_TextBox_Leave(object sender, EventArgs e)
 		{
 			int alt = BLEGlobals.SteinGrFaktor;
-			if (Basis2Init || BLEGlobals.SteinGrFaktor == Convert.ToInt32(Stein_TextBox.Text))
+			if (Basis2Init || BLEGlobals.SteinGrFaktor.ToString() == Stein_TextBox.Text)
 				return;
 			try
 			{
@@ -2525,7 +2525,7 @@ namespace BLE
 		private void Blocker_Hoehe_TextBox_Leave(object sender, EventArgs e)
 		{
 			int alt = BLEGlobals.Blocker_Hoehen_Faktor;
-			if (Basis2Init || BLEGlobals.Blocker_Hoehen_Faktor == Convert.ToInt32(Blocker_Hoehe_TextBox.Text))
+			if (Basis2Init || BLEGlobals.Blocker_Hoehen_Faktor.ToString() == Blocker_Hoehe_TextBox.Text)
 				return;
 			try
 			{
@@ -3006,7 +3006,7 @@ namespace BLE
 		private void Ballanzahl_TextBox_LostFocus(object sender, EventArgs e)
 		{
 			int alt = BLEGlobals.Kugelmax;
-			if (Grafik2Init || BLEGlobals.Kugelmax == Convert.ToInt32(Ballanzahl_TextBox.Text))
+			if (Grafik2Init || BLEGlobals.Kugelmax.ToString() == Ballanzahl_TextBox.Text)
 				return;
 			try
 			{
@@ -3047,7 +3047,7 @@ namespace BLE
 		private void Ballgroesse_TextBox_LostFocus(object sender, EventArgs e)
 		{
 			int alt = BLEGlobals.KgGrFaktor;
-			if (Grafik2Init || BLEGlobals.KgGrFaktor == Convert.ToInt32(Ballgroesse_TextBox.Text))
+			if (Grafik2Init || BLEGlobals.KgGrFaktor.ToString() == Ballgroesse_TextBox.Text)
 				return;
 			try
 			{
@@ -3091,7 +3091,7 @@ namespace BLE
 		private void Rotation_TextBox_LostFocus(object sender, EventArgs e)
 		{
 			int alt = BLEGlobals.Rotation;
-			if (Grafik2Init || BLEGlobals.Rotation == Convert.ToInt32(Rotation_TextBox.Text))
+			if (Grafik2Init || BLEGlobals.Rotation.ToString() == Rotation_TextBox.Text)
 				return;
 			try
 			{
