@@ -82,7 +82,7 @@ public class ZELLENAUSGABE : KLANGAUSGABE
         // Es kommt ein Rechteck auf den Bildschirm,
         if (Z_d_ZAusg >= 2)
         {
-            if (Z_d_ZAusg < 3)
+            if (Z_d_ZAusg < 3 || Zellenausgabemodus == 2)
             {
                 using Brush FullFarbe_Brush = new SolidBrush(FullFarbe);
                 GDIAusgabe.FillRectangle(FullFarbe_Brush, ZKoord.X, ZKoord.Y, Z_d_ZAusg, Z_d_ZAusg);
