@@ -216,22 +216,24 @@ public class PPMKUGELZSST
                 PosNeuD.Y = KgBarDist.Y * KgBarDist.Y;
                 PosNeuD.Z = KgBarDist.Z * KgBarDist.Z;
                 var x = (float)Math.Sqrt(PosNeuD.X + PosNeuD.Y + PosNeuD.Z);
-                if (x - dKG <= 0 && x - dKG > -2) KZReturn = 0;
+                var KZBall = -1;
+                if (x - dKG <= 0 && x - dKG > -2) KZBall = 0;
                 else if (x - dKG <= -4)
                 {
                     Ball_in_Ball = (int)(dKG - x);
-                    KZReturn = 1;
+                    KZBall = 1;
                 }
-                else if (x - dKG <= -2) KZReturn = 1;
+                else if (x - dKG <= -2) KZBall = 1;
+                if (KZBall >= 0) KZReturn = KZBall;
 
-                if (KgGetroffen[KgInd] != KgZsst_vorher && KZReturn >= 0)
+                if (KgGetroffen[KgInd] != KgZsst_vorher && KZBall >= 0)
                 {
                     // Nimmt den Pointer für die getroffene Kugel auf
                     KgRef[KgRefInd] = KgGetroffen[KgInd];
                     KgRefInd++;
                 }
 
-                if (KgGetroffen[KgInd] == KgZsst_vorher && KZReturn < 0)
+                if (KgGetroffen[KgInd] == KgZsst_vorher && KZBall < 0)
                     KgZsst_vorher = null;
             }
 
@@ -291,9 +293,10 @@ public class PPMKUGELZSST
         Kg_n.Z = KgBarDist.Z / iKg_v_n;
         if (Kg_n.X != 0 || Kg_n.Y != 0)
         {
-            Kg_d.X = Kg_n.Y;
-            Kg_d.Y = -Kg_n.X;
-            Kg_d.Z = Kg_n.Z;
+            var Kg_d_l = (float)Math.Sqrt(Kg_n.X * Kg_n.X + Kg_n.Y * Kg_n.Y);
+            Kg_d.X = Kg_n.Y / Kg_d_l;
+            Kg_d.Y = -Kg_n.X / Kg_d_l;
+            Kg_d.Z = 0;
         }
         else
         {
