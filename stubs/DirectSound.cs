@@ -29,7 +29,17 @@ namespace Microsoft.DirectX.DirectSound
     {
         public bool Disposed { get; private set; }
         public Listener3D Listener { get; } = new Listener3D();
+        public CooperativeLevel Level { get; private set; }
+        public void SetCooperativeLevel(IntPtr owner, CooperativeLevel level) { Level = level; }
         public void Dispose() { Disposed = true; }
+    }
+
+    public enum CooperativeLevel { Normal = 1, Priority = 2, WritePrimary = 4 }
+
+    /// <summary>Stand-in: the capabilities asked of a new buffer.</summary>
+    public class BufferDescription
+    {
+        public bool Control3D;
     }
 
     /// <summary>Stand-in: the 3D listener of the device.</summary>
@@ -92,6 +102,8 @@ namespace Microsoft.DirectX.DirectSound
     /// <summary>Stand-in for a secondary buffer made from a WAV stream.</summary>
     public class SecondaryBuffer : Buffer
     {
+        public SecondaryBuffer(Stream wav, BufferDescription desc, Device device) : this(wav, device) { }
+
         public SecondaryBuffer(Stream wav, Device device)
         {
             if (wav == null || device == null)

@@ -29,6 +29,7 @@ namespace zenraTra
             try
             {
                 RefDS = new Device();
+                RefDS.SetCooperativeLevel(Handle, CooperativeLevel.Priority);
                 DirectSoundOK = true;
             }
             catch (Exception e)
@@ -44,14 +45,18 @@ namespace zenraTra
             try
             {
                 int g = 0;
+                BufferDescription Desc3D = new BufferDescription();
+                Desc3D.Control3D = true;
                 for (int i = 0; i < RefDSBuffer.Length; i++)
                 {
                     RefDSBuffer[i]?.Dispose();
-                    RefDSBuffer[i] = Klaenge[i] != null ? new SecondaryBuffer(Klaenge[i], RefDS) : null;
+                    RefDSBuffer[i] = Klaenge[i] != null ? new SecondaryBuffer(Klaenge[i], Desc3D, RefDS) : null;
                     for (int d = 0; d < Backbuffer_Datei[i]; d++, g++)
                     {
                         RefDSBackbuffer[g]?.Dispose();
-                        RefDSBackbuffer[g] = Klaenge[i] != null ? new SecondaryBuffer(Klaenge[i], RefDS) : null;
+                        if (Klaenge[i] != null)
+                            Klaenge[i].Position = 0;
+                        RefDSBackbuffer[g] = Klaenge[i] != null ? new SecondaryBuffer(Klaenge[i], Desc3D, RefDS) : null;
                     }
                 }
                 return true;
