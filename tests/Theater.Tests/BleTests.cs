@@ -221,6 +221,10 @@ namespace Theater.Tests
                 UI.Warten(200);
                 UI.Run(() => Feld<ScrollBar>(d, "Ballanzahl_ScrollBar").Value = 7);
                 Assert.Equal(7, f.BLEGlobals.Kugelmax);
+                var Ballanzahl = Feld<TextBox>(d, "Ballanzahl_TextBox");
+                UI.Run(() => { Ballanzahl.Text = ""; Aufruf(d, d.GetType(), "Ballanzahl_TextBox_LostFocus", d, EventArgs.Empty); });
+                Assert.Equal(7, f.BLEGlobals.Kugelmax);                  // leeres Feld: der alte Wert bleibt
+                Assert.Equal("7", Ballanzahl.Text);
                 UI.Run(() => Seiten.SelectedIndex = 5);
                 UI.Warten(200);
                 UI.Run(() => Feld<RadioButton>(d, "Klang4_RadioButton").PerformClick());
@@ -335,6 +339,15 @@ namespace Theater.Tests
                 Assert.Equal(10000, f.BLEProcs.Bestwerte[1]);
                 Assert.Equal(250, f.BLEProcs.Bestwerte[14]);
                 Assert.Equal("20000 Hans Meister", Feld<System.Collections.ArrayList>(f.BLEProcs, "Bestenliste")[0]);
+
+                // gekürzte Datei: nach der Warnung gibt es weiter sechs Mitspielernamen
+                using (var w = new BinaryWriter(File.Create(Path.Combine(Ordner, "BLE_Rangliste.bin"))))
+                {
+                    for (int i = 0; i < 15; i++) w.Write("100 N.N.");
+                    w.Write("Anna");
+                }
+                UI.Run(() => f.BLEProcs.Rangliste(1, 0));
+                Assert.Equal(6, f.BLEGlobals.Mitspieler.MitspNamen.Count);
             }
             finally { Schliessen(f); }
         }

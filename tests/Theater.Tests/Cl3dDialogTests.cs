@@ -181,7 +181,9 @@ namespace Theater.Tests
 			try
 			{
 				var G = p.CL3DGlobals;
+				UI.Run(() => G.ClKlangtakt = 20000);                           // größter Takt der Tabelle: Schieber ganz rechts
 				var d = Ablauf(p);
+				Assert.Equal(999, UI.Run(() => Ctl<TrackBar>(d, "Klangtakt_TrackBar").Value));
 				Klick(Ctl<RadioButton>(d, "von_innen_RadioButton"));
 				Assert.Equal(6, G.ClKlangmodus);
 				Assert.Equal(6, G.ClGrafikklangInit);
