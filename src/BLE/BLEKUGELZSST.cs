@@ -1,4 +1,3 @@
-using drareRel = zenraTra;
 using System.Linq;
 
 namespace BLE
@@ -6,7 +5,7 @@ namespace BLE
     [System.CLSCompliant(true)]
     public class BLEKUGELZSST
     {
-        readonly drareRel.BASIS_GLOBALS BGlobals;
+        readonly zenraTra.BASIS_GLOBALS BGlobals;
         readonly BLOCKER_GLOBALS BLEGlobals;
         public BLOCKER BLEbenen;
 
@@ -14,7 +13,7 @@ namespace BLE
         /// <param name="BasisGlobals">Verweis auf Basis_Globals an den Konstruktor des BLOCKERs.</param>
         /// <param name="BLEbenenGlobals">Verweis auf BLOCKER_Globals an den Konstruktor des BLOCKERs.</param>
         /// <param name="BLE">Verweis auf den BLOCKER.</param>
-        public BLEKUGELZSST(drareRel.BASIS_GLOBALS BasisGlobals, BLOCKER_GLOBALS BLEbenenGlobals, BLOCKER BLE)
+        public BLEKUGELZSST(zenraTra.BASIS_GLOBALS BasisGlobals, BLOCKER_GLOBALS BLEbenenGlobals, BLOCKER BLE)
         {
             BGlobals = BasisGlobals;
             BLEGlobals = BLEbenenGlobals;
@@ -33,13 +32,13 @@ namespace BLE
         /// <param name="KgZsImpulsiv">Referenz auf einem Impulsives ZS-Multiplikator für den ZS-Ball.</param>
         /// <param name="KgZsElastisch">geschätzte Elastizität des ZS-Balles.</param>
         /// <param name="KgZsst_vorher">Referenz auf den Zusammenstoß Kugel, der im vorherigen Lauf getroffen worden ist.</param>
-        public void Getroffen(BLEKUGEL[] KgGetroffen, int KGr, ref drareRel.BASIS_GLOBALS.Point3D Pos, ref drareRel.BASIS_GLOBALS.Point3D R, ref drareRel.BASIS_GLOBALS.PointF3D Bb_v, ref float Bb_v_Betrag, ref float KgZsImpulsiv, int KgZsElastisch, ref BLEKUGEL KgZsst_vorher)
+        public void Getroffen(BLEKUGEL[] KgGetroffen, int KGr, ref zenraTra.BASIS_GLOBALS.Point3D Pos, ref zenraTra.BASIS_GLOBALS.Point3D R, ref zenraTra.BASIS_GLOBALS.PointF3D Bb_v, ref float Bb_v_Betrag, ref float KgZsImpulsiv, int KgZsElastisch, ref BLEKUGEL KgZsst_vorher)
         {
             int Ref;  // Laufvariabel
 
             Heranfuehren(KgGetroffen, ref Pos, ref R, ref Bb_v, KGr, ref KgZsst_vorher);
             // Die neue Ballposition nach dem Heranführen
-            drareRel.BASIS_GLOBALS.Point3D PosNeu;
+            zenraTra.BASIS_GLOBALS.Point3D PosNeu;
             PosNeu.X = Pos.X + R.X;
             PosNeu.Y = Pos.Y + R.Y;
             PosNeu.Z = Pos.Z + R.Z;
@@ -55,13 +54,13 @@ namespace BLE
         /// <summary>Hier wird die Kugel soweit heran geführt das sie die Referenzkugel gerdae berührt.
         ///  Wird eine Kollision entdeckt so wird die getroffene Ballreferenz in KgGetroffen
         /// zurückgegeben und evtle entstehende Restbewegung in R</summary>
-        private void Heranfuehren(BLEKUGEL[] KgGetroffen, ref drareRel.BASIS_GLOBALS.Point3D Pos, ref drareRel.BASIS_GLOBALS.Point3D R, ref drareRel.BASIS_GLOBALS.PointF3D Rest, int KGr, ref BLEKUGEL KgZsst_vorher)
+        private void Heranfuehren(BLEKUGEL[] KgGetroffen, ref zenraTra.BASIS_GLOBALS.Point3D Pos, ref zenraTra.BASIS_GLOBALS.Point3D R, ref zenraTra.BASIS_GLOBALS.PointF3D Rest, int KGr, ref BLEKUGEL KgZsst_vorher)
         {
             try
             {
-                drareRel.BASIS_GLOBALS.Point3D PosNeu;
-                drareRel.BASIS_GLOBALS.Point3D Bb;
-                drareRel.BASIS_GLOBALS.PointF3D VerschiebungReell = Rest;
+                zenraTra.BASIS_GLOBALS.Point3D PosNeu;
+                zenraTra.BASIS_GLOBALS.Point3D Bb;
+                zenraTra.BASIS_GLOBALS.PointF3D VerschiebungReell = Rest;
                 int PixSptr = 0;
                 int PixHpt = 0;
                 int AchReid = 0;
@@ -197,12 +196,12 @@ namespace BLE
 
         /// <summary>Hier wird überprüft ob beim Heranführen der Kugel eine Kugel aus den möglichen
         /// Kugeln getroffen wurde</summary>
-        private void KontrAbfr(BLEKUGEL[] KgGetroffen, drareRel.BASIS_GLOBALS.Point3D PosNeu, int KGr, ref bool KgZs_korrekt, ref int Ball_in_Ball, bool Wegfuehren, ref BLEKUGEL KgZsst_vorher)
+        private void KontrAbfr(BLEKUGEL[] KgGetroffen, zenraTra.BASIS_GLOBALS.Point3D PosNeu, int KGr, ref bool KgZs_korrekt, ref int Ball_in_Ball, bool Wegfuehren, ref BLEKUGEL KgZsst_vorher)
         {
             int LauVar = 0;
             int LauVar2 = 0;
             int Mittelpkt;
-            drareRel.BASIS_GLOBALS.PointF3D Bll1, Bll2, Diff3D;
+            zenraTra.BASIS_GLOBALS.PointF3D Bll1, Bll2, Diff3D;
             float Rad1, Rad2, Abst, bbgz;
             BLEKUGEL[] KgGetroffen_Temp = new BLEKUGEL[12];
 
@@ -285,14 +284,14 @@ namespace BLE
         }
 
         /// <summary>Hier werden die Winkelberechnungen durchgeführt.</summary>
-        private void Winkel(int KGr, drareRel.BASIS_GLOBALS.Point3D PosNeu, ref drareRel.BASIS_GLOBALS.PointF3D Bb_v, ref float Bb_v_Betrag, ref float KgZsImpulsiv, int KgZsElastisch, BLEKUGEL KgRef)
+        private void Winkel(int KGr, zenraTra.BASIS_GLOBALS.Point3D PosNeu, ref zenraTra.BASIS_GLOBALS.PointF3D Bb_v, ref float Bb_v_Betrag, ref float KgZsImpulsiv, int KgZsElastisch, BLEKUGEL KgRef)
         {
             float Abstand;
             int Radius1I, Radius2I;
-            drareRel.BASIS_GLOBALS.PointF3D Bll1, Bll2;
-            drareRel.BASIS_GLOBALS.PointF3D Diff3D;
-            drareRel.BASIS_GLOBALS.PointF3D Nrv1, Nrv2, Vorh;
-            drareRel.BASIS_GLOBALS.PointF3D KgRef_Bb_v_Pre = KgRef.Bb_v;
+            zenraTra.BASIS_GLOBALS.PointF3D Bll1, Bll2;
+            zenraTra.BASIS_GLOBALS.PointF3D Diff3D;
+            zenraTra.BASIS_GLOBALS.PointF3D Nrv1, Nrv2, Vorh;
+            zenraTra.BASIS_GLOBALS.PointF3D KgRef_Bb_v_Pre = KgRef.Bb_v;
             Radius1I = KGr / 2;
             Radius2I = KgRef.Kugel_d_Decke / 2;
             Bll1.X = PosNeu.X + Radius1I;
