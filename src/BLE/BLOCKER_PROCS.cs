@@ -475,7 +475,7 @@ namespace BLE {
         }
       catch {
         MessageBox.Show(BLE_TEXTE.MessageBoxTexte2[(BGlobals.User_Language-1),4], BPrj.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-        while (BLEGlobals.Mitspieler.MitspNamen.Count < 6) BLEGlobals.Mitspieler.MitspNamen.Add(BLEGlobals.Mitspieler.MitspNamen.Count == 0 ? "N.N." : string.Empty);
+        while (BLEGlobals.Mitspieler.MitspNamen.Count < BLOCKER_GLOBALS.MITSPANZ) BLEGlobals.Mitspieler.MitspNamen.Add(BLEGlobals.Mitspieler.MitspNamen.Count == 0 ? "N.N." : string.Empty);
         Bestenliste.Clear();
         i = 0;
         while (i < 15) {
