@@ -293,9 +293,9 @@ public class PPMKUGELZSST
         Kg_n.Z = KgBarDist.Z / iKg_v_n;
         if (Kg_n.X != 0 || Kg_n.Y != 0)
         {
-            var Kg_d_l = (float)Math.Sqrt(Kg_n.X * Kg_n.X + Kg_n.Y * Kg_n.Y);
-            Kg_d.X = Kg_n.Y / Kg_d_l;
-            Kg_d.Y = -Kg_n.X / Kg_d_l;
+            var Kg_d_Laenge = (float)Math.Sqrt(Kg_n.X * Kg_n.X + Kg_n.Y * Kg_n.Y);
+            Kg_d.X = Kg_n.Y / Kg_d_Laenge;
+            Kg_d.Y = -Kg_n.X / Kg_d_Laenge;
             Kg_d.Z = 0;
         }
         else
