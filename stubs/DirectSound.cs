@@ -29,8 +29,7 @@ namespace Microsoft.DirectX.DirectSound
     {
         public bool Disposed { get; private set; }
         public Listener3D Listener { get; } = new Listener3D();
-        public CooperativeLevel Level { get; private set; }
-        public void SetCooperativeLevel(IntPtr owner, CooperativeLevel level) { Level = level; }
+        public void SetCooperativeLevel(IntPtr owner, CooperativeLevel level) { }
         public void Dispose() { Disposed = true; }
     }
 
